@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO.Ports;
+using System.Linq;
+using System.Resources;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Data.SqlClient;
+using ClosedXML.Excel;
+using PFXiConfig.Models;
+using PFXiConfig.Data;
+using Microsoft.Identity.Client;
+using Allarel.PFXi.Properties;
+using Microsoft.Reporting.WinForms;
+using Spire.Pdf;
+using Spire.Pdf.Graphics;
+using Spire.Pdf.Texts;
+using Spire.Pdf.Widget;
+
+
+
+namespace PFXiConfig
+{
+    public partial class Form1 : Form
+    {
+        private async void btnDiagnosticsScalePasswordGenerate_Click(object sender, EventArgs e)
+        {
+            //read serial no
+            string strSerialNumber = "";
+            if (txtDiagnosticsScalePasswordSerialNo.Text.Trim() == "")
+                errorProvider1.SetError(txtDiagnosticsScalePasswordSerialNo, "Requires serialno");
+
+            if (txtDiagnosticsScalePasswordSerialNo.Text.Trim().Length != 6)
+            {
+                errorProvider1.SetError(txtDiagnosticsScalePasswordSerialNo, "Serial number must be 6 numbers long");
+                return;
+            }
+            strSerialNumber = txtDiagnosticsScalePasswordSerialNo.Text.Trim();
+            // if instrument doesn't exist then show error message
+            var context = new Portal_dbContext();
+            var _InstrumentConfig = await context.InstrumentConfigs.Where(e => e.SerialNo == int.Parse(strSerialNumber)).FirstOrDefaultAsync();
+            if (_InstrumentConfig == null)
+            {
+                errorProvider1.SetError(txtDiagnosticsScalePasswordSerialNo, "Instruments doesn't exist");
+                return;
+            }
+
+            //read PO
+            if (txtDiagnosticsScalePasswordPO.Text.Trim() == "")
+            {
+                errorProvider1.SetError(txtDiagnosticsScalePasswordPO, "Requires PO");
+                return;
+            }
+            //generate code sting 
+            m_sRotor1.SetKey(TRotor.DEFAULT_ROTOR);
+            m_sRotor2.SetKey(TRotor.DEFAULT_ROTOR);
+
+            Random r = new Random();
+            int randomInt = r.Next(0, 100);
+            string randomString = randomInt.ToString("00");
+            txtDiagnosticsScalePasswordRandomNo.Text = randomString;
+            char[] key = randomString.ToCharArray();
+            m_sRotor1.SetRotorPosition((int)Char.GetNumericValue(key[0]));
+            m_sRotor2.SetRotorPosition((int)Char.GetNumericValue(key[1]));
+
+            //read scale
+            int scale = (int)cmbDiagnosticsScalePasscodeScale.SelectedValue;
+            char[] sn = (strSerialNumber + scale.ToString("000")).ToCharArray();
+            char[] coded = new char[sn.Length];
+            for (int i = 0; i < sn.Length; i++)
+            {
+                coded[i] = m_sRotor2.GetCypher(m_sRotor1.GetCypher(sn[i]));
+                m_sRotor1.RotateCypher();
+                m_sRotor2.RotateCypher();
+            }
+
+            string strCoded = randomString + new string(coded);
+            txtDiagnosticsScalePasscodeCode.Text = strCoded;
+
+            if (_InstrumentConfig.Scales0 == 0 && _InstrumentConfig.Scales1 == 0)
+            {
+                //already unlocked full functionality of scale
+            }
+            else
+            {
+                char[] scaleValues = LoadScaleArray((uint)_InstrumentConfig.Scales0, (uint)_InstrumentConfig.Scales1, cmbDiagnosticsScalePasscodeScale.Items.Count);
+
+                List<SelectedScales> selectedScales = new List<SelectedScales>();
+                bool unlocked = false;
+
+                for (int i = 0; i < this.cmbDiagnosticsScalePasscodeScale.Items.Count; i++)
+                {
+                    string ScaleName = ((dynamic)cmbDiagnosticsScalePasscodeScale.Items[i]).Descriptor;
+                    SelectedScales aSelectedScales = new SelectedScales();
+                    aSelectedScales.ScaleName = ScaleName;
+                    aSelectedScales.Selected = Convert.ToBoolean(Convert.ToInt32(scaleValues[i].ToString()));
+                    if (ScaleName == cmbDiagnosticsScalePasscodeScale.Text)
+                    {
+                        if (aSelectedScales.Selected)
+                        {
+                            lblDiagnosticsScalePasscodeMessage.Text = "This scale is already unlocked - Generating a new code";
+                            unlocked = true;
+                        }
+                        else
+                        {
+                            lblDiagnosticsScalePasscodeMessage.Text = "Code generated successfully";
+                            aSelectedScales.Selected = true;
+                        }
+                    }
+                    selectedScales.Add(aSelectedScales);
+                }
+
+                string selectedValue = "";
+                for (int i = 0; i < selectedScales.Count; i++)
+                {
+                    if (selectedScales[i].Selected)
+                        selectedValue = selectedValue + "1";
+                    else
+                        selectedValue = selectedValue + "0";
+                }
+                var scales = PrepareScaleSave(selectedValue);
+
+                if (!unlocked)
+                {
+                    _InstrumentConfig.Scales0 = scales.Item1;
+                    _InstrumentConfig.Scales1 = scales.Item2;
+
+                    context.InstrumentConfigs.Update(_InstrumentConfig);
+                    Upgrade newupgrade = new Upgrade();
+                    newupgrade.GeneratedBy = Program._User.Username;
+                    newupgrade.Passcode = strCoded;
+                    newupgrade.Po = txtDiagnosticsScalePasswordPO.Text;
+                    newupgrade.Scale = cmbDiagnosticsScalePasscodeScale.Text;
+                    newupgrade.SerialNo = txtDiagnosticsScalePasswordSerialNo.Text.Trim();
+                    newupgrade.Created = DateTime.Now;
+                    await context.Upgrades.AddAsync(newupgrade);
+
+                    await context.SaveChangesAsync();
+                }
+                
+                PdfDocument document = new PdfDocument();
+                PdfPageBase page = document.Pages.Add();
+
+                PdfFont headerFont = new PdfFont(PdfFontFamily.Helvetica, 24f, PdfFontStyle.Underline);
+                PdfFont ContentFont = new PdfFont(PdfFontFamily.Helvetica, 24f);
+                PdfSolidBrush blueBrush = new PdfSolidBrush(Color.DeepSkyBlue);
+
+                PdfStringFormat center = new PdfStringFormat(PdfTextAlignment.Center, PdfVerticalAlignment.Middle);
+                PdfStringFormat left = new PdfStringFormat(PdfTextAlignment.Left, PdfVerticalAlignment.Middle);
+
+                page.Canvas.DrawString("Allarel PFXi\n", headerFont, blueBrush, page.Canvas.ClientSize.Width / 2, 40, center);
+
+                // Content to put on the form print out
+                String printText = "\tInstructions for entering the Scale Code\n\n";
+                printText += "\tSerial Number: " + txtDiagnosticsScalePasswordSerialNo.Text.Trim() + "\n";
+                printText += "\tScale:\t\t\t\t" + cmbDiagnosticsScalePasscodeScale.Text + "\n";
+                printText += "\tCode:\t\t\t\t" + strCoded + "\n\n\n";
+                printText += "\t1. Press [Menu]\n";
+                printText += "\t2. Press [Func] and enter [3] [2] [1]\n";
+                printText += "\t3. Press [CR]\n";
+                printText += "\t4. Press [CR]\n";
+                printText += "\t5. Enter the 11 digit code\n";
+                printText += "\t6. Press [CR]\n\n";
+                printText += "\tTurn the instrument off, wait five seconds and then turn it back on again\n";
+                printText += "\tto make the scale change take effect.";
+                
+                page.Canvas.DrawString(printText, ContentFont, blueBrush, 0, 300, left);
+
+                /* Opening print dialog */
+                PrintDialog PrintDiag = new PrintDialog();
+                PrintDiag.AllowPrintToFile = true;
+                PrintDiag.AllowSomePages = true;
+                PrintDiag.PrinterSettings.MinimumPage = 1;
+
+                PrintDiag.PrinterSettings.MaximumPage = document.Pages.Count;
+                PrintDiag.PrinterSettings.FromPage = 1;
+                PrintDiag.PrinterSettings.ToPage = document.Pages.Count;
+
+                if (PrintDiag.ShowDialog() == DialogResult.OK)
+                {
+                    document.PrintSettings.PrinterName = PrintDiag.PrinterSettings.PrinterName;
+                    document.Print();
+                }
+            }
+        }
+
+        private async void btnDiagnosticsUnlockScales_Click(object sender, EventArgs e)
+        {
+            var context = new Portal_dbContext();
+            _InstrumentConfig = await context.InstrumentConfigs.Where(e => e.SerialNo == int.Parse(txtDiagnosticsUpgradeSerialNumber.Text.Trim())).FirstOrDefaultAsync();
+
+            if (_InstrumentConfig != null)
+            {
+                if (_InstrumentConfig.Scales0 == 0 && _InstrumentConfig.Scales1 == 0)
+                {
+                    //already unlocked full functionality of scale
+                }
+                else
+                {
+                    char[] scaleValues = LoadScaleArray((uint)_InstrumentConfig.Scales0, (uint)_InstrumentConfig.Scales1, chlbDiagnosticsUpgradeScales.Items.Count);
+
+                    for (int i = 0; i < chlbDiagnosticsUpgradeScales.Items.Count; i++)
+                    {
+                        chlbDiagnosticsUpgradeScales.SetItemChecked(i, Convert.ToBoolean(Convert.ToInt32(scaleValues[i].ToString())));
+                    }
+                }
+            }
+        }
+
+    }
+}
