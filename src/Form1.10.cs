@@ -5,10 +5,7 @@ using PFXiConfig.Models;
 using System;
 using System.Reflection;
 using System.Text.Json;
-using PFXiConfig.Instrument;
 using System.Runtime.InteropServices;
-using ReportViewerForWinForms;
-using System.ServiceProcess;
 
 namespace PFXiConfig
 {
@@ -135,7 +132,7 @@ namespace PFXiConfig
                 cmbFilterWheelType.SelectedIndex = cmbFilterWheelType.FindString(wheelType);
                 // Called directly because setting SelectedIndex to the value it already has raises
                 // no change event.
-                cmbFilterWheelType_SelectedIndexChanged(Type.Missing, new EventArgs());
+                cmbFilterWheelType_SelectedIndexChangedAsync(Type.Missing, new EventArgs());
 
                 // Filter values are expected to be the properties from the third one onward, in
                 // order, and one grid row is filled per filter.

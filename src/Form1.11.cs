@@ -426,15 +426,6 @@ namespace PFXiConfig
             public ValueData ValueData;
         }
 
-        public struct ButtonData
-        {
-            public UInt32 MaxUsageLength;
-            public Boolean On;
-            public UInt16 Usage;
-            public UInt16 Reserved;
-            public UInt16[] Usages;
-        }
-
         public struct ValueData
         {
             public UInt16 Usage;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using PFXiConfig.Data;
 using Microsoft.EntityFrameworkCore;
 using PFXiConfig.Models;
-using System.Reflection.PortableExecutable;
 using System.Text.Json.Nodes;
 using System.Text.Json;
 

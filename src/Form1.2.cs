@@ -1,24 +1,17 @@
 using ClosedXML.Excel;
-using Microsoft.Data.SqlClient;
-using Microsoft.Data.SqlTypes;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
-using Northwest.Data;
-using PFXiConfig.Classes;
 using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Diagnostics;
 using System.Linq.Expressions;
-using Northwest.Framework.Collections;
 using System.Reflection;
 using MethodInvoker = System.Windows.Forms.MethodInvoker;
 using Microsoft.VisualBasic;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
-using Microsoft.Reporting.Map.WebForms.BingMaps;
-using Microsoft.IdentityModel.Tokens;
 
 namespace PFXiConfig
 {
@@ -146,7 +139,7 @@ namespace PFXiConfig
             sFact.ucInstrumentType = (byte)int.Parse(cmbInstrumentType.SelectedValue.ToString());
             sFact.ucaMACAddress = new byte[6];
 
-            string[] substrings = txtProgram_MAC.Text.Split(":");
+            string[] substrings = txtProgram_MAC.Text.Split(':');
             // Reversed so the last group typed lands in byte 0. Each group is parsed as hex. More
             // than six groups throws IndexOutOfRangeException, and fewer leave the remaining high
             // bytes at 0.

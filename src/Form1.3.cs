@@ -221,7 +221,7 @@ namespace PFXiConfig
 	    report.DataSources.Add(reportdatasource);
 	    byte[] pdf = report.Render("PDF");
 
-	    String OutputReport = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\" + txtSerialNumber.Text + "_ConfigurationReport.PDF";
+	    String OutputReport = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\" + txtDiagnosticsUpgradeSerialNumber.Text + "_ConfigurationReport.PDF";
 	    try
 	    {
 		// FileMode.Create overwrites an earlier report for the same serial.
@@ -275,10 +275,14 @@ namespace PFXiConfig
 
 	private void Form1_Load(object sender, EventArgs e)
 	{
+	    CheckHID();
+	    tmrStatus = new System.Threading.Timer(async _ => await GetStatusAsync(), null, Timeout.Infinite, Timeout.Infinite);
+	    tmrStatus.Change(intStatusPeriod, intStatusPeriod);
 	}
 
 	protected override void Dispose(bool disposing)
 	{
+	    tmrStatus?.Dispose();
 	    if (disposing && components != null)
 	    {
 		components.Dispose();

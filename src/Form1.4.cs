@@ -84,7 +84,7 @@ namespace PFXiConfig
                     this.ckbDiagnosticsUpgradeDemo.Checked = RemoteInstrumentConfig.DemoInst;
                     this.ckbDiagnosticsUpgradeHeated.Checked = RemoteInstrumentConfig.HeaterFitted;
 
-                    await FillUpgradeFilterWheel(RemoteInstrumentConfig.FilterWheel);
+                    await CheckDiagnosticsUpgradeFilterWheel(RemoteInstrumentConfig.FilterWheel);
 
                     var intWheelType = await _PortalDBContext.FilterWheels
                          .Where(e => e.WheelId == RemoteInstrumentConfig.FilterWheel)

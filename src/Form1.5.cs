@@ -6,7 +6,6 @@ using Spire.Pdf;
 using System.Net.NetworkInformation;
 using ClosedXML.Excel;
 using Microsoft.Reporting.WinForms;
-using Microsoft.Data.SqlClient;
 using System.Security.Cryptography;
 using System;
 using System.Linq;
@@ -158,8 +157,8 @@ namespace PFXiConfig
                 // The first config with the entered type supplies both the LED profile and the
                 // optics id. A non-numeric entry makes int.Parse throw, and the catch ends the
                 // handler.
-                int intLedProfile = (await _PortalDBContext.InstrumentConfigs.Where(i => i.Type == int.Parse((sender as TextBox).Text)).FirstOrDefaultAsync()).LedProfile;
-                int intOpticsId = (await _PortalDBContext.InstrumentConfigs.Where(i => i.Type == int.Parse((sender as TextBox).Text)).FirstOrDefaultAsync()).OpticsId;
+                int intLedProfile = (await _PortalDBContext.InstrumentConfigs.Where(i => i.InstType == int.Parse((sender as TextBox).Text)).FirstOrDefaultAsync()).LedProfile;
+                int intOpticsId = (await _PortalDBContext.InstrumentConfigs.Where(i => i.InstType == int.Parse((sender as TextBox).Text)).FirstOrDefaultAsync()).OpticsId;
 
                 List<LedProfile> lstLedProfile = await _PortalDBContext.LedProfiles.Where(i => i.ProfileId == intLedProfile).ToListAsync();
 

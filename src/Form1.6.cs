@@ -8,18 +8,14 @@ using System.Net.Http.Headers;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using MathNet.Numerics.Optimization;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.Reporting.WinForms;
 using PFXiConfig.Data;
-using PFXiConfig.Helpers;
 using PFXiConfig.Models;
 using static System.Net.Mime.MediaTypeNames;
 using static System.Resources.ResXFileRef;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ListView;
-using static PFXiConfig.Helpers.DecodeErrorCode;
-using PFXiConfig.Reports;
 using System.Text.Json;
 
 

@@ -8,17 +8,12 @@ using System.Resources;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Data.SqlClient;
 using ClosedXML.Excel;
 using PFXiConfig.Models;
 using PFXiConfig.Data;
-using Microsoft.Identity.Client;
-using Allarel.PFXi.Properties;
 using Microsoft.Reporting.WinForms;
 using Spire.Pdf;
 using Spire.Pdf.Graphics;
-using Spire.Pdf.Texts;
-using Spire.Pdf.Widget;
 
 
 

@@ -44,6 +44,10 @@ namespace PFXiConfig
                     this._InstrumentConfig.Observer = 0;
                     this._InstrumentConfig.CellPathIndex = 5;
                     this._InstrumentConfig.UserPathLen = 0;
+                    this._InstrumentConfig.UserId = 0;
+                    this._InstrumentConfig.SampleId = 0;
+                    this._InstrumentConfig.AveragingMethod = 0;
+                    this._InstrumentConfig.LoggingTarget = 0;
 
                     await Portal_db.InstrumentConfigs.AddAsync(this._InstrumentConfig);
                     int num = await Portal_db.SaveChangesAsync();

@@ -52,9 +52,9 @@ namespace PFXiConfig
             userModel.Role = -1; // blank
             if (rbUser.Checked == true) userModel.Role = 0;
             if (rbServiceAgent.Checked == true) userModel.Role = 1;
-            if (rbTintometerUser.Checked == true) userModel.Role = 2;
-            if (rbTintometerManufacture.Checked == true) userModel.Role = 3;
-            if (rbAdministrator.Checked == true) userModel.Role = 0; // admin
+            if (rbTelrilixUser.Checked == true) userModel.Role = 2;
+            if (rbTelrilixManufacture.Checked == true) userModel.Role = 3;
+            if (rbAdministrator.Checked == true) userModel.Role = (int)Roles.Administrator;
 
             if (boNewAccount == true)
             {

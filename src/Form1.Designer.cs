@@ -230,6 +230,28 @@ namespace PFXiConfig
             txtDiagnosticsFileData = new System.Windows.Forms.TextBox();
             lblDiagnosticsNoMeasurementsFiles = new System.Windows.Forms.Label();
             lblStatus = new System.Windows.Forms.Label();
+            lblFilterWheelCount = new System.Windows.Forms.Label();
+            cmbInstType = new System.Windows.Forms.ComboBox();
+            TextboxInstType = new System.Windows.Forms.ComboBox();
+            lbFilterWheelInstruments = new System.Windows.Forms.ListBox();
+            lblWorkOrder = new System.Windows.Forms.Label();
+            txtWorkOrder = new System.Windows.Forms.TextBox();
+            chkAutoCalibrate = new System.Windows.Forms.CheckBox();
+            nudAutoCalibratePeriod = new System.Windows.Forms.NumericUpDown();
+            chkAutoGain = new System.Windows.Forms.CheckBox();
+            lbColourScales = new System.Windows.Forms.CheckedListBox();
+            chbProgram_LampManual = new System.Windows.Forms.CheckBox();
+            chbProgram_LampAlwaysOff = new System.Windows.Forms.CheckBox();
+            chbProgram_PreWarmingLampOff = new System.Windows.Forms.CheckBox();
+            chbProgram_PreWarmingLampOn = new System.Windows.Forms.CheckBox();
+            chbProgram_DateEuropean = new System.Windows.Forms.CheckBox();
+            chbProgrom_decmalcomma = new System.Windows.Forms.CheckBox();
+            chbProgram_LanguageUSEnglish = new System.Windows.Forms.CheckBox();
+            lbDiagnosticsUpgradeScales = new System.Windows.Forms.CheckedListBox();
+            dgvDiagnosticsLEDIntensityPercentageUpgrade = new System.Windows.Forms.DataGridView();
+            dgvLEDColumnLED = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            dgvLEDColumnOptics = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            dgvLEDColumnIntensity = new System.Windows.Forms.DataGridViewTextBoxColumn();
             tabMain.SuspendLayout();
             tbMenu.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(pbUsers)).BeginInit();
@@ -425,6 +447,10 @@ namespace PFXiConfig
             tbCreateFilterWheel.Controls.Add(btnFilterWheelExit);
             tbCreateFilterWheel.Controls.Add(btnSaveFilterWheel);
             tbCreateFilterWheel.Controls.Add(dataGridView1);
+            tbCreateFilterWheel.Controls.Add(lblFilterWheelCount);
+            tbCreateFilterWheel.Controls.Add(cmbInstType);
+            tbCreateFilterWheel.Controls.Add(TextboxInstType);
+            tbCreateFilterWheel.Controls.Add(lbFilterWheelInstruments);
             tbCreateFilterWheel.Location = new System.Drawing.Point(4, 37);
             tbCreateFilterWheel.Name = "tbCreateFilterWheel";
             tbCreateFilterWheel.Size = new System.Drawing.Size(921, 692);
@@ -485,7 +511,7 @@ namespace PFXiConfig
             cmbFilterWheelType.Name = "cmbFilterWheelType";
             cmbFilterWheelType.Size = new System.Drawing.Size(183, 33);
             cmbFilterWheelType.TabIndex = 3;
-            cmbFilterWheelType.SelectedIndexChanged += cmbFilterWheelType_SelectedIndexChanged;
+            cmbFilterWheelType.SelectedIndexChanged += cmbFilterWheelType_SelectedIndexChangedAsync;
             // 
             // btnFilterWheelExit
             // 
@@ -505,7 +531,7 @@ namespace PFXiConfig
             btnSaveFilterWheel.TabIndex = 1;
             btnSaveFilterWheel.Text = "Save";
             btnSaveFilterWheel.UseVisualStyleBackColor = true;
-            btnSaveFilterWheel.Click += btnSaveFilterWheel_Click;
+            btnSaveFilterWheel.Click += btnUpdateFilterWheel_Click;
             // 
             // dataGridView1
             // 
@@ -552,6 +578,11 @@ namespace PFXiConfig
             tbInstBase.Controls.Add(cbxHeaterFitted);
             tbInstBase.Controls.Add(label5);
             tbInstBase.Controls.Add(cmbInstrumentType);
+            tbInstBase.Controls.Add(lblWorkOrder);
+            tbInstBase.Controls.Add(txtWorkOrder);
+            tbInstBase.Controls.Add(chkAutoCalibrate);
+            tbInstBase.Controls.Add(nudAutoCalibratePeriod);
+            tbInstBase.Controls.Add(chkAutoGain);
             tbInstBase.Location = new System.Drawing.Point(4, 37);
             tbInstBase.Name = "tbInstBase";
             tbInstBase.Size = new System.Drawing.Size(921, 692);
@@ -594,7 +625,7 @@ namespace PFXiConfig
             btnNewInstrument.TabIndex = 15;
             btnNewInstrument.Text = "New Instrument";
             btnNewInstrument.UseVisualStyleBackColor = true;
-            btnNewInstrument.Click += btnNewInstrument_Click;
+            btnNewInstrument.Click += btnNewInstrument_ClickAsync;
             // 
             // txtStockCode
             // 
@@ -730,7 +761,7 @@ namespace PFXiConfig
             cmbFilterWheel.Name = "cmbFilterWheel";
             cmbFilterWheel.Size = new System.Drawing.Size(183, 33);
             cmbFilterWheel.TabIndex = 4;
-            cmbFilterWheel.SelectedIndexChanged += cmbFilterWheel_SelectedIndexChanged;
+            cmbFilterWheel.SelectedIndexChanged += cmbFilterWheel_SelectedIndexChangedAsync;
             // 
             // dgvFilterWheel
             // 
@@ -771,6 +802,7 @@ namespace PFXiConfig
             tbScales.Controls.Add(btnScaleNext);
             tbScales.Controls.Add(btnScalesBack);
             tbScales.Controls.Add(btnDefaultColourScales);
+            tbScales.Controls.Add(lbColourScales);
             tbScales.Location = new System.Drawing.Point(4, 37);
             tbScales.Name = "tbScales";
             tbScales.Size = new System.Drawing.Size(921, 692);
@@ -897,6 +929,13 @@ namespace PFXiConfig
             tbProgram.Controls.Add(label11);
             tbProgram.Controls.Add(label10);
             tbProgram.Controls.Add(label9);
+            tbProgram.Controls.Add(chbProgram_LampManual);
+            tbProgram.Controls.Add(chbProgram_LampAlwaysOff);
+            tbProgram.Controls.Add(chbProgram_PreWarmingLampOff);
+            tbProgram.Controls.Add(chbProgram_PreWarmingLampOn);
+            tbProgram.Controls.Add(chbProgram_DateEuropean);
+            tbProgram.Controls.Add(chbProgrom_decmalcomma);
+            tbProgram.Controls.Add(chbProgram_LanguageUSEnglish);
             tbProgram.Location = new System.Drawing.Point(4, 37);
             tbProgram.Name = "tbProgram";
             tbProgram.Size = new System.Drawing.Size(921, 692);
@@ -1641,6 +1680,7 @@ namespace PFXiConfig
             btnDiagnosticsScreenMainMenu.TabIndex = 21;
             btnDiagnosticsScreenMainMenu.Text = "Main Menu";
             btnDiagnosticsScreenMainMenu.UseVisualStyleBackColor = true;
+            btnDiagnosticsScreenMainMenu.Click += btnDiagnosticsMainMenu_Click;
             // 
             // gbBacklight
             // 
@@ -1694,7 +1734,7 @@ namespace PFXiConfig
             btnDiagnosticsFillScreen.TabIndex = 1;
             btnDiagnosticsFillScreen.Text = "Fill Screen";
             btnDiagnosticsFillScreen.UseVisualStyleBackColor = true;
-            btnDiagnosticsFillScreen.Click += btnDiagnosticsBackLight_Click;
+            btnDiagnosticsFillScreen.Click += btnDiagnosticsFillScreen_Click;
             // 
             // tbReference
             // 
@@ -1797,6 +1837,7 @@ namespace PFXiConfig
             tpUpgradeFile.Controls.Add(label27);
             tpUpgradeFile.Controls.Add(label23);
             tpUpgradeFile.Controls.Add(txtDiagnosticsUpgradeSerialNumber);
+            tpUpgradeFile.Controls.Add(dgvDiagnosticsLEDIntensityPercentageUpgrade);
             tpUpgradeFile.Font = new System.Drawing.Font("Segoe UI", 12F);
             tpUpgradeFile.Location = new System.Drawing.Point(4, 41);
             tpUpgradeFile.Name = "tpUpgradeFile";
@@ -2084,6 +2125,7 @@ namespace PFXiConfig
             tpScales.Controls.Add(btnDiagnosticsUpgradeScaleDone);
             tpScales.Controls.Add(btnDiagnosticsUpgradeSetCurrentScales);
             tpScales.Controls.Add(btnDiagnosticsUpgradeSetDefaultScales);
+            tpScales.Controls.Add(lbDiagnosticsUpgradeScales);
             tpScales.Location = new System.Drawing.Point(4, 41);
             tpScales.Name = "tpScales";
             tpScales.Size = new System.Drawing.Size(853, 572);
@@ -2121,7 +2163,7 @@ namespace PFXiConfig
             btnDiagnosticsUpgradeSetCurrentScales.TabIndex = 26;
             btnDiagnosticsUpgradeSetCurrentScales.Text = "Set Current Scales";
             btnDiagnosticsUpgradeSetCurrentScales.UseVisualStyleBackColor = true;
-            btnDiagnosticsUpgradeSetCurrentScales.Click += btnDiagnosticsUpgradeSetCurrentScales_Click;
+            btnDiagnosticsUpgradeSetCurrentScales.Click += btnDiagnosticsUnlockScales_Click;
             // 
             // btnDiagnosticsUpgradeSetDefaultScales
             // 
@@ -2276,7 +2318,7 @@ namespace PFXiConfig
             btmDiagnosticsScaleUnlock.TabIndex = 9;
             btmDiagnosticsScaleUnlock.Text = "Generate Unlock Code";
             btmDiagnosticsScaleUnlock.UseVisualStyleBackColor = true;
-            btmDiagnosticsScaleUnlock.Click += btmDiagnosticsScaleUnlock_Click;
+            btmDiagnosticsScaleUnlock.Click += btnDiagnosticsScalePasswordGenerate_Click;
             // 
             // txtDiagnosticsScalePasscodeCode
             // 
@@ -2475,7 +2517,7 @@ namespace PFXiConfig
             btnUserSave.TabIndex = 7;
             btnUserSave.Text = "Save User";
             btnUserSave.UseVisualStyleBackColor = true;
-            btnUserSave.Click += btnUserSave_Click;
+            btnUserSave.Click += btSaveUser_Clickasync;
             // 
             // txtPassword
             // 
@@ -2623,6 +2665,216 @@ namespace PFXiConfig
             lblStatus.Size = new System.Drawing.Size(0, 25);
             lblStatus.TabIndex = 0;
             // 
+            // lblFilterWheelCount
+            // 
+            lblFilterWheelCount.AutoSize = true;
+            lblFilterWheelCount.Location = new System.Drawing.Point(785, 30);
+            lblFilterWheelCount.Size = new System.Drawing.Size(22, 25);
+            lblFilterWheelCount.TabIndex = 20;
+            lblFilterWheelCount.Text = "0";
+            lblFilterWheelCount.Name = "lblFilterWheelCount";
+            // 
+            // cmbInstType
+            // 
+            cmbInstType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            cmbInstType.FormattingEnabled = true;
+            cmbInstType.Location = new System.Drawing.Point(785, 62);
+            cmbInstType.Size = new System.Drawing.Size(125, 33);
+            cmbInstType.TabIndex = 21;
+            cmbInstType.Name = "cmbInstType";
+            // 
+            // TextboxInstType
+            // 
+            TextboxInstType.FormattingEnabled = true;
+            TextboxInstType.Location = new System.Drawing.Point(785, 101);
+            TextboxInstType.Size = new System.Drawing.Size(125, 33);
+            TextboxInstType.TabIndex = 22;
+            TextboxInstType.Name = "TextboxInstType";
+            // 
+            // lbFilterWheelInstruments
+            // 
+            lbFilterWheelInstruments.Font = new System.Drawing.Font("Segoe UI", 8F);
+            lbFilterWheelInstruments.FormattingEnabled = true;
+            lbFilterWheelInstruments.HorizontalScrollbar = true;
+            lbFilterWheelInstruments.Location = new System.Drawing.Point(785, 140);
+            lbFilterWheelInstruments.Size = new System.Drawing.Size(125, 480);
+            lbFilterWheelInstruments.TabIndex = 23;
+            lbFilterWheelInstruments.Name = "lbFilterWheelInstruments";
+            // 
+            // lblWorkOrder
+            // 
+            lblWorkOrder.AutoSize = true;
+            lblWorkOrder.Location = new System.Drawing.Point(296, 563);
+            lblWorkOrder.Size = new System.Drawing.Size(113, 25);
+            lblWorkOrder.TabIndex = 20;
+            lblWorkOrder.Text = "Work Order";
+            lblWorkOrder.Name = "lblWorkOrder";
+            // 
+            // txtWorkOrder
+            // 
+            txtWorkOrder.Location = new System.Drawing.Point(426, 560);
+            txtWorkOrder.Size = new System.Drawing.Size(150, 31);
+            txtWorkOrder.TabIndex = 21;
+            txtWorkOrder.Name = "txtWorkOrder";
+            // 
+            // chkAutoCalibrate
+            // 
+            chkAutoCalibrate.AutoSize = true;
+            chkAutoCalibrate.Location = new System.Drawing.Point(660, 262);
+            chkAutoCalibrate.Size = new System.Drawing.Size(170, 29);
+            chkAutoCalibrate.TabIndex = 22;
+            chkAutoCalibrate.Text = "Auto Calibrate";
+            chkAutoCalibrate.UseVisualStyleBackColor = true;
+            chkAutoCalibrate.Name = "chkAutoCalibrate";
+            // 
+            // nudAutoCalibratePeriod
+            // 
+            nudAutoCalibratePeriod.Location = new System.Drawing.Point(660, 297);
+            nudAutoCalibratePeriod.Maximum = new decimal(new int[] { 100000, 0, 0, 0 });
+            nudAutoCalibratePeriod.Size = new System.Drawing.Size(120, 31);
+            nudAutoCalibratePeriod.TabIndex = 23;
+            nudAutoCalibratePeriod.Name = "nudAutoCalibratePeriod";
+            // 
+            // chkAutoGain
+            // 
+            chkAutoGain.AutoSize = true;
+            chkAutoGain.Location = new System.Drawing.Point(660, 335);
+            chkAutoGain.Size = new System.Drawing.Size(130, 29);
+            chkAutoGain.TabIndex = 24;
+            chkAutoGain.Text = "Auto Gain";
+            chkAutoGain.UseVisualStyleBackColor = true;
+            chkAutoGain.Name = "chkAutoGain";
+            // 
+            // lbColourScales
+            // 
+            lbColourScales.FormattingEnabled = true;
+            lbColourScales.Location = new System.Drawing.Point(680, 88);
+            lbColourScales.Size = new System.Drawing.Size(225, 508);
+            lbColourScales.TabIndex = 20;
+            lbColourScales.Name = "lbColourScales";
+            // 
+            // chbProgram_LampManual
+            // 
+            chbProgram_LampManual.Enabled = false;
+            chbProgram_LampManual.Font = new System.Drawing.Font("Segoe UI", 8F);
+            chbProgram_LampManual.Location = new System.Drawing.Point(330, 65);
+            chbProgram_LampManual.Size = new System.Drawing.Size(140, 20);
+            chbProgram_LampManual.TabIndex = 60;
+            chbProgram_LampManual.Text = "Lamp Manual";
+            chbProgram_LampManual.UseVisualStyleBackColor = true;
+            chbProgram_LampManual.Name = "chbProgram_LampManual";
+            // 
+            // chbProgram_LampAlwaysOff
+            // 
+            chbProgram_LampAlwaysOff.Enabled = false;
+            chbProgram_LampAlwaysOff.Font = new System.Drawing.Font("Segoe UI", 8F);
+            chbProgram_LampAlwaysOff.Location = new System.Drawing.Point(470, 65);
+            chbProgram_LampAlwaysOff.Size = new System.Drawing.Size(140, 20);
+            chbProgram_LampAlwaysOff.TabIndex = 61;
+            chbProgram_LampAlwaysOff.Text = "Lamp Always Off";
+            chbProgram_LampAlwaysOff.UseVisualStyleBackColor = true;
+            chbProgram_LampAlwaysOff.Name = "chbProgram_LampAlwaysOff";
+            // 
+            // chbProgram_PreWarmingLampOff
+            // 
+            chbProgram_PreWarmingLampOff.Enabled = false;
+            chbProgram_PreWarmingLampOff.Font = new System.Drawing.Font("Segoe UI", 8F);
+            chbProgram_PreWarmingLampOff.Location = new System.Drawing.Point(330, 135);
+            chbProgram_PreWarmingLampOff.Size = new System.Drawing.Size(140, 20);
+            chbProgram_PreWarmingLampOff.TabIndex = 62;
+            chbProgram_PreWarmingLampOff.Text = "Pre-warm Lamp Off";
+            chbProgram_PreWarmingLampOff.UseVisualStyleBackColor = true;
+            chbProgram_PreWarmingLampOff.Name = "chbProgram_PreWarmingLampOff";
+            // 
+            // chbProgram_PreWarmingLampOn
+            // 
+            chbProgram_PreWarmingLampOn.Enabled = false;
+            chbProgram_PreWarmingLampOn.Font = new System.Drawing.Font("Segoe UI", 8F);
+            chbProgram_PreWarmingLampOn.Location = new System.Drawing.Point(330, 155);
+            chbProgram_PreWarmingLampOn.Size = new System.Drawing.Size(140, 20);
+            chbProgram_PreWarmingLampOn.TabIndex = 63;
+            chbProgram_PreWarmingLampOn.Text = "Pre-warm Lamp On";
+            chbProgram_PreWarmingLampOn.UseVisualStyleBackColor = true;
+            chbProgram_PreWarmingLampOn.Name = "chbProgram_PreWarmingLampOn";
+            // 
+            // chbProgram_DateEuropean
+            // 
+            chbProgram_DateEuropean.Enabled = false;
+            chbProgram_DateEuropean.Font = new System.Drawing.Font("Segoe UI", 8F);
+            chbProgram_DateEuropean.Location = new System.Drawing.Point(330, 175);
+            chbProgram_DateEuropean.Size = new System.Drawing.Size(140, 20);
+            chbProgram_DateEuropean.TabIndex = 64;
+            chbProgram_DateEuropean.Text = "Date European";
+            chbProgram_DateEuropean.UseVisualStyleBackColor = true;
+            chbProgram_DateEuropean.Name = "chbProgram_DateEuropean";
+            // 
+            // chbProgrom_decmalcomma
+            // 
+            chbProgrom_decmalcomma.Enabled = false;
+            chbProgrom_decmalcomma.Font = new System.Drawing.Font("Segoe UI", 8F);
+            chbProgrom_decmalcomma.Location = new System.Drawing.Point(330, 195);
+            chbProgrom_decmalcomma.Size = new System.Drawing.Size(140, 20);
+            chbProgrom_decmalcomma.TabIndex = 65;
+            chbProgrom_decmalcomma.Text = "Decimal Comma";
+            chbProgrom_decmalcomma.UseVisualStyleBackColor = true;
+            chbProgrom_decmalcomma.Name = "chbProgrom_decmalcomma";
+            // 
+            // chbProgram_LanguageUSEnglish
+            // 
+            chbProgram_LanguageUSEnglish.Enabled = false;
+            chbProgram_LanguageUSEnglish.Font = new System.Drawing.Font("Segoe UI", 8F);
+            chbProgram_LanguageUSEnglish.Location = new System.Drawing.Point(330, 215);
+            chbProgram_LanguageUSEnglish.Size = new System.Drawing.Size(140, 20);
+            chbProgram_LanguageUSEnglish.TabIndex = 66;
+            chbProgram_LanguageUSEnglish.Text = "US English";
+            chbProgram_LanguageUSEnglish.UseVisualStyleBackColor = true;
+            chbProgram_LanguageUSEnglish.Name = "chbProgram_LanguageUSEnglish";
+            // 
+            // lbDiagnosticsUpgradeScales
+            // 
+            lbDiagnosticsUpgradeScales.FormattingEnabled = true;
+            lbDiagnosticsUpgradeScales.Location = new System.Drawing.Point(97, 190);
+            lbDiagnosticsUpgradeScales.Size = new System.Drawing.Size(340, 300);
+            lbDiagnosticsUpgradeScales.TabIndex = 29;
+            lbDiagnosticsUpgradeScales.Name = "lbDiagnosticsUpgradeScales";
+            // 
+            // dgvDiagnosticsLEDIntensityPercentageUpgrade
+            // 
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.AllowUserToAddRows = false;
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { dgvLEDColumnLED, dgvLEDColumnOptics, dgvLEDColumnIntensity });
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.Font = new System.Drawing.Font("Segoe UI", 7F);
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.Location = new System.Drawing.Point(742, 23);
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.Name = "dgvDiagnosticsLEDIntensityPercentageUpgrade";
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.ReadOnly = true;
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.RowHeadersVisible = false;
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.Size = new System.Drawing.Size(108, 470);
+            dgvDiagnosticsLEDIntensityPercentageUpgrade.TabIndex = 30;
+            // 
+            // dgvLEDColumnLED
+            // 
+            dgvLEDColumnLED.HeaderText = "LED";
+            dgvLEDColumnLED.MinimumWidth = 8;
+            dgvLEDColumnLED.Name = "dgvLEDColumnLED";
+            dgvLEDColumnLED.ReadOnly = true;
+            dgvLEDColumnLED.Width = 60;
+            // 
+            // dgvLEDColumnOptics
+            // 
+            dgvLEDColumnOptics.HeaderText = "1/Optics";
+            dgvLEDColumnOptics.MinimumWidth = 8;
+            dgvLEDColumnOptics.Name = "dgvLEDColumnOptics";
+            dgvLEDColumnOptics.ReadOnly = true;
+            dgvLEDColumnOptics.Width = 60;
+            // 
+            // dgvLEDColumnIntensity
+            // 
+            dgvLEDColumnIntensity.HeaderText = "Intensity";
+            dgvLEDColumnIntensity.MinimumWidth = 8;
+            dgvLEDColumnIntensity.Name = "dgvLEDColumnIntensity";
+            dgvLEDColumnIntensity.ReadOnly = true;
+            dgvLEDColumnIntensity.Width = 60;
+            // 
             // Form1
             // 
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
@@ -2690,5 +2942,253 @@ namespace PFXiConfig
             ResumeLayout(false);
             PerformLayout();
         }
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TabControl tabMain;
+        private System.Windows.Forms.TabPage tbMenu;
+        private System.Windows.Forms.Button btnUsers;
+        private System.Windows.Forms.PictureBox pbUsers;
+        private System.Windows.Forms.PictureBox pbFilterWheel;
+        private System.Windows.Forms.PictureBox pbInstrument;
+        private System.Windows.Forms.PictureBox pbSpanners;
+        private System.Windows.Forms.Button btnDiagnosticTools;
+        private System.Windows.Forms.Button btnInstruments;
+        private System.Windows.Forms.Button btnFilterWheel;
+        private System.Windows.Forms.TabPage tbCreateFilterWheel;
+        private System.Windows.Forms.CheckBox chkArchive;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Button btnNewFilterWheelNo;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.TextBox txtFilterWheelID;
+        private System.Windows.Forms.ComboBox cmbFilterWheelType;
+        private System.Windows.Forms.Button btnFilterWheelExit;
+        private System.Windows.Forms.Button btnSaveFilterWheel;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Nominal;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Actual;
+        private System.Windows.Forms.TabPage tbInstBase;
+        private System.Windows.Forms.Button btnBaseNext;
+        private System.Windows.Forms.Button btnMainMenu;
+        private System.Windows.Forms.TextBox txtMAC;
+        private System.Windows.Forms.Button btnNewInstrument;
+        private System.Windows.Forms.TextBox txtStockCode;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.TextBox txtSerialNumber;
+        private System.Windows.Forms.Label Label;
+        private System.Windows.Forms.CheckBox cbxDemoModel;
+        private System.Windows.Forms.CheckBox cbxHeaterFitted;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.ComboBox cmbInstrumentType;
+        private System.Windows.Forms.TabPage tbFilterWheel;
+        private System.Windows.Forms.Button btnFilterWheelNext;
+        private System.Windows.Forms.Button btnFilterWheelBack;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.ComboBox cmbFilterWheel;
+        private System.Windows.Forms.DataGridView dgvFilterWheel;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
+        private System.Windows.Forms.TabPage tbScales;
+        private System.Windows.Forms.Label lblScales;
+        private System.Windows.Forms.Button btnCurrentColourScales;
+        private System.Windows.Forms.Button btnClearColourScales;
+        private System.Windows.Forms.CheckedListBox chlbScales;
+        private System.Windows.Forms.Button btnScaleNext;
+        private System.Windows.Forms.Button btnScalesBack;
+        private System.Windows.Forms.Button btnDefaultColourScales;
+        private System.Windows.Forms.TabPage tbProgram;
+        private System.Windows.Forms.CheckBox chkProgram_HeaterFitted;
+        private System.Windows.Forms.Label lblProgramResult;
+        private System.Windows.Forms.Button btnProgramMainMenu;
+        private System.Windows.Forms.ListBox lbProgram_Scales;
+        private System.Windows.Forms.Button btnProgramSave;
+        private System.Windows.Forms.ComboBox cmbProgram_LogTo;
+        private System.Windows.Forms.CheckBox chbProgram_MeasurementLogging;
+        private System.Windows.Forms.ComboBox cmbProgram_AveragringMethod;
+        private System.Windows.Forms.CheckBox chbProgram_Averageing;
+        private System.Windows.Forms.ComboBox cmbProgram_UserSampliIDEntry;
+        private System.Windows.Forms.ComboBox cmbProgram_UserIDEntry;
+        private System.Windows.Forms.CheckBox chbProgram_CellPathCorrection;
+        private System.Windows.Forms.CheckBox chbProgram_PathLengthUnitsMetric;
+        private System.Windows.Forms.ComboBox cmbProgram_CellPathLength;
+        private System.Windows.Forms.CheckBox chbProgram_HeaterOn;
+        private System.Windows.Forms.ComboBox cmbProgram_Observer;
+        private System.Windows.Forms.ComboBox cmbProgram_Illuminant;
+        private System.Windows.Forms.Button btnProgramInstrument;
+        private System.Windows.Forms.Button btnProgramBack;
+        private System.Windows.Forms.Label label30;
+        private System.Windows.Forms.TextBox txtProgram_AvgInterval;
+        private System.Windows.Forms.Label label28;
+        private System.Windows.Forms.TextBox txtProgram_NoMeasuresToAvg;
+        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.Label label25;
+        private System.Windows.Forms.Label label24;
+        private System.Windows.Forms.Label label22;
+        private System.Windows.Forms.TextBox txtProgram_UserPathLength;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.TextBox txtProgram_HeaterTargetTemp;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.TextBox txtProgrom_FilterWheel;
+        private System.Windows.Forms.TextBox txtProgram_MAC;
+        private System.Windows.Forms.TextBox txtProgram_Description;
+        private System.Windows.Forms.TextBox txtProgram_StockCode;
+        private System.Windows.Forms.TextBox txtProgram_SerialNo;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.TabPage tbDiagnostics;
+        private System.Windows.Forms.TabControl tbDiagnosticsMain;
+        private System.Windows.Forms.TabPage tpLampControl;
+        private System.Windows.Forms.Button btnDiagnosticsLampMainMenu;
+        private System.Windows.Forms.Label lblDiagnosticsLamp;
+        private System.Windows.Forms.Button btnDiagnosticsLamp;
+        private System.Windows.Forms.TabPage tbFilterWheelControl;
+        private System.Windows.Forms.Button btnDiagnosticsWheelMainMenu;
+        private System.Windows.Forms.TextBox txtDiagnosticsStepsEdit;
+        private System.Windows.Forms.Label lblDiagnosticsSteps;
+        private System.Windows.Forms.Button btnDiagnosticsGoToFilter;
+        private System.Windows.Forms.Button btnDiagnosticsPerformHomes;
+        private System.Windows.Forms.Button btnDiagnosticsMoveSteps;
+        private System.Windows.Forms.Button btnDiagnosticsHome;
+        private System.Windows.Forms.TabPage tbDetector;
+        private System.Windows.Forms.Button btnDiagnosticsDetectorMainMenu;
+        private System.Windows.Forms.GroupBox grbADCGainPot;
+        private System.Windows.Forms.DataGridView dgvDiagnosticsADCGain;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
+        private System.Windows.Forms.Button btnAutoSetGain;
+        private System.Windows.Forms.Button btnDiagnosticsGetGainValues;
+        private System.Windows.Forms.GroupBox grbRawADC;
+        private System.Windows.Forms.TextBox txtDiagnosticsRawADC;
+        private System.Windows.Forms.Button btnDiagnosticsGetADC;
+        private System.Windows.Forms.TabPage tbScreen;
+        private System.Windows.Forms.GroupBox gbScreen;
+        private System.Windows.Forms.Button btnDiagnosticsScreenMainMenu;
+        private System.Windows.Forms.GroupBox gbBacklight;
+        private System.Windows.Forms.Button btnDiagnosticsBackLight;
+        private System.Windows.Forms.GroupBox gbTestScree;
+        private System.Windows.Forms.Button btnDiagnosticsReturnScreen;
+        private System.Windows.Forms.Button btnDiagnosticsFillScreen;
+        private System.Windows.Forms.TabPage tbReference;
+        private System.Windows.Forms.Button btnDiagnosticsReferanceMainMenu;
+        private System.Windows.Forms.TextBox txtDiagnosticsMeasurementData;
+        private System.Windows.Forms.Button btnDiagnosticsSaveRefReadings;
+        private System.Windows.Forms.Button btnDiagnosticsGetMeasurementData;
+        private System.Windows.Forms.TabPage tbUpgradeFile;
+        private System.Windows.Forms.TabControl tbcUpgradeMain;
+        private System.Windows.Forms.TabPage tpUpgradeFile;
+        private System.Windows.Forms.TextBox txtDiagnosticsUpgradeCreatedBy;
+        private System.Windows.Forms.Label label42;
+        private System.Windows.Forms.Label label38;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradeMainMenu;
+        private System.Windows.Forms.Button btnDiagnosticsImportFile;
+        private System.Windows.Forms.CheckBox ckbDiagnosticsUpgradeHeated;
+        private System.Windows.Forms.CheckBox ckbDiagnosticsUpgradeDemo;
+        private System.Windows.Forms.TextBox txtDiagnosticsUpgradeMAC;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradePreview;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradeScales;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradeWL;
+        private System.Windows.Forms.TextBox txtDiagnosticsUpgradeCurrentType;
+        private System.Windows.Forms.TextBox txtDiagnosticsUpgradeDescription;
+        private System.Windows.Forms.TextBox txtDiagnosticsUpgradePO;
+        private System.Windows.Forms.ComboBox cmbDiagnosticsUpgradeRequiredType;
+        private System.Windows.Forms.Label label32;
+        private System.Windows.Forms.Label label31;
+        private System.Windows.Forms.Label label29;
+        private System.Windows.Forms.Label label27;
+        private System.Windows.Forms.Label label23;
+        private System.Windows.Forms.TextBox txtDiagnosticsUpgradeSerialNumber;
+        private System.Windows.Forms.TabPage tpWaveLengths;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradeFWDone;
+        private System.Windows.Forms.TextBox txtDiagnosticsUpgradeFilterWheel;
+        private System.Windows.Forms.Label label33;
+        private System.Windows.Forms.DataGridView dgvDiagnosticsFilterwheel;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn6;
+        private System.Windows.Forms.TabPage tpScales;
+        private System.Windows.Forms.CheckedListBox chlbDiagnosticsUpgradeScales;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradeScaleDone;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradeSetCurrentScales;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradeSetDefaultScales;
+        private System.Windows.Forms.TabPage tpPreview;
+        private System.Windows.Forms.Button btnPrintDetails;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradeInstrument;
+        private System.Windows.Forms.TextBox txtDiagnosticUpgradePreview;
+        private System.Windows.Forms.Button btnDiagnosticsCreateUpgradeFile;
+        private System.Windows.Forms.Button btnDiagnosticsUpgradePreviewDone;
+        private System.Windows.Forms.TabPage tbScalePassCode;
+        private System.Windows.Forms.Button btnDiagnosticsScalePasscodeMainMenu;
+        private System.Windows.Forms.Label lblDiagnosticsScalePasscodeMessage;
+        private System.Windows.Forms.TextBox txtDiagnosticsScalePasswordRandomNo;
+        private System.Windows.Forms.TextBox txtDiagnosticsScalePasswordScaleNumber;
+        private System.Windows.Forms.ComboBox cmbDiagnosticsScalePasscodeScale;
+        private System.Windows.Forms.Button btmDiagnosticsScaleUnlock;
+        private System.Windows.Forms.TextBox txtDiagnosticsScalePasscodeCode;
+        private System.Windows.Forms.TextBox txtDiagnosticsScalePasswordPO;
+        private System.Windows.Forms.Label label37;
+        private System.Windows.Forms.Label label36;
+        private System.Windows.Forms.Label label35;
+        private System.Windows.Forms.Label label34;
+        private System.Windows.Forms.TextBox txtDiagnosticsScalePasswordSerialNo;
+        private System.Windows.Forms.TabPage tbUser;
+        private System.Windows.Forms.Button button7;
+        private System.Windows.Forms.Label lblUserMessage;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.RadioButton rbAdministrator;
+        private System.Windows.Forms.RadioButton rbTelrilixManufacture;
+        private System.Windows.Forms.RadioButton rbTelrilixUser;
+        private System.Windows.Forms.RadioButton rbServiceAgent;
+        private System.Windows.Forms.RadioButton rbUser;
+        private System.Windows.Forms.RadioButton rbUnauthorised;
+        private System.Windows.Forms.TextBox txtConfirmPassword;
+        private System.Windows.Forms.Button btnUserSave;
+        private System.Windows.Forms.TextBox txtPassword;
+        private System.Windows.Forms.TextBox txtUsername;
+        private System.Windows.Forms.Label label41;
+        private System.Windows.Forms.Label label40;
+        private System.Windows.Forms.Label label39;
+        private System.Windows.Forms.Label lblLamp;
+        private System.Windows.Forms.Label lblInstConnected;
+        private System.Windows.Forms.ErrorProvider errorProvider1;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.TextBox txtDiagnosticsCardSize;
+        private System.Windows.Forms.TextBox txtDiagnosticsCardFreeSpace;
+        private System.Windows.Forms.Button btnDiagnosticsGetParams;
+        private System.Windows.Forms.Button btnDiagnosticsGetFileList;
+        private System.Windows.Forms.ListBox lbDiagnosticsFiles;
+        private System.Windows.Forms.TextBox txtDiagnosticsFileData;
+        private System.Windows.Forms.Label lblDiagnosticsNoMeasurementsFiles;
+        private System.Windows.Forms.Label lblStatus;
+        private System.Windows.Forms.Label lblFilterWheelCount;
+        private System.Windows.Forms.ComboBox cmbInstType;
+        private System.Windows.Forms.ComboBox TextboxInstType;
+        private System.Windows.Forms.ListBox lbFilterWheelInstruments;
+        private System.Windows.Forms.Label lblWorkOrder;
+        private System.Windows.Forms.TextBox txtWorkOrder;
+        private System.Windows.Forms.CheckBox chkAutoCalibrate;
+        private System.Windows.Forms.NumericUpDown nudAutoCalibratePeriod;
+        private System.Windows.Forms.CheckBox chkAutoGain;
+        private System.Windows.Forms.CheckedListBox lbColourScales;
+        private System.Windows.Forms.CheckBox chbProgram_LampManual;
+        private System.Windows.Forms.CheckBox chbProgram_LampAlwaysOff;
+        private System.Windows.Forms.CheckBox chbProgram_PreWarmingLampOff;
+        private System.Windows.Forms.CheckBox chbProgram_PreWarmingLampOn;
+        private System.Windows.Forms.CheckBox chbProgram_DateEuropean;
+        private System.Windows.Forms.CheckBox chbProgrom_decmalcomma;
+        private System.Windows.Forms.CheckBox chbProgram_LanguageUSEnglish;
+        private System.Windows.Forms.CheckedListBox lbDiagnosticsUpgradeScales;
+        private System.Windows.Forms.DataGridView dgvDiagnosticsLEDIntensityPercentageUpgrade;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvLEDColumnLED;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvLEDColumnOptics;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvLEDColumnIntensity;
     }
 }

@@ -255,6 +255,7 @@ namespace PFXiConfig
             // Hard coded so that if the code changes we can still read version
             if(instConfig != null)
             {
+                 FillInstrumentConfig(instConfig);
                  txtStockCode.Text = instConfig.StockCode;
                 // With no version in the status, .0.00 is appended even if the code already has
                 // dots.
@@ -350,10 +351,10 @@ namespace PFXiConfig
                 txtProgram_HeaterTargetTemp.Text = instConfig.TargetTemp.ToString();
                 txtProgram_NoMeasuresToAvg.Text = instConfig.AveragingNum.ToString();
 
-                chbProgram_HeaterOn.Checked = instConfig.HeaterInUse;
-                cmbProgram_CellPathLength.SelectedIndex = instConfig.CellPathIndex;
+                chbProgram_HeaterOn.Checked = instConfig.HeaterOn;
+                cmbProgram_CellPathLength.SelectedIndex = (int)instConfig.CellPathIndex;
                 chbProgram_PathLengthUnitsMetric.Checked = instConfig.UnitsMetric;
-                chbProgram_CellPathCorrection.Checked = instConfig.PathCorrectionEnabled;
+                chbProgram_CellPathCorrection.Checked = instConfig.CellLenCorrection;
                 chbProgram_Averageing.Checked = instConfig.AveragingEnabled;
                 chbProgram_MeasurementLogging.Checked = instConfig.LoggingEnabled;
                 // The rest are fixed functions so no need to check
@@ -391,16 +392,18 @@ namespace PFXiConfig
         }
         private async void LoadFilterWheelForm()
         {
-            ClearFilterWheelForm();
             Portal_dbContext _dbContext = new Portal_dbContext();
-            List<FilterWheelType> FilterWheelTypesList = await _dbContext.FilterWheelTypes.ToListAsync();
+            List<FilterWheelType> FilterWheelTypesList = await _dbContext.FilterWheelTypes.OrderBy(e => e.Id).ToListAsync();
+            cmbFilterWheelType.Items.Clear();
+            cmbFilterWheelType.DisplayMember = "Text";
             if (FilterWheelTypesList != null)
             {
                 for (int i = 0; i <  FilterWheelTypesList.Count; i++)
                 {
-                    cmbFilterWheelType.Items.Add( FilterWheelTypesList[i].Name);
+                    cmbFilterWheelType.Items.Add(new { Text = FilterWheelTypesList[i].Name, Value = FilterWheelTypesList[i].Id.ToString() });
                 }
             }
+            ClearFilterWheelForm();
 
         } //End LoadFilterWheelForm
 
@@ -412,7 +415,7 @@ namespace PFXiConfig
             Cursor.Current = Cursors.WaitCursor;
             // Here Scales1 fills entries 0 to 31 and Scales0 the rest, sized to the number of
             // scales in the database.
-            char[] arrBits = LoadScaleArray(_InstrumentConfig.Scales1, _InstrumentConfig.Scales0, ColourScaleList.Count);
+            char[] arrBits = LoadScaleArray((uint)_InstrumentConfig.Scales1, (uint)_InstrumentConfig.Scales0, ColourScaleList.Count);
             string strText;
             if (ColourScaleList.Count > 0)
             {
@@ -439,7 +442,7 @@ namespace PFXiConfig
             {
                 // Here Scales0 fills entries 0 to 31, sized to NumberOfScales. With no
                 // NumberOfScales value, chlbScales items stay unchecked.
-                arrBitsScales = LoadScaleArray(_InstrumentConfig.Scales0, _InstrumentConfig.Scales1, (int)uiNoScales);
+                arrBitsScales = LoadScaleArray((uint)_InstrumentConfig.Scales0, (uint)_InstrumentConfig.Scales1, (int)uiNoScales);
             }
             Cursor.Current = Cursors.Default;
 
@@ -656,7 +659,7 @@ namespace PFXiConfig
             InstrumentConfig instrumentConfig = _dbContext.InstrumentConfigs.Where(s=>s.SerialNo == SerialNumber).FirstOrDefault();
             // The bits come from the loaded _InstrumentConfig, not from the row found by
             // SerialNumber. That row only decides whether the list is cut down to Site UK.
-            char[] arrBits = LoadScaleArray(_InstrumentConfig.Scales1, _InstrumentConfig.Scales0, ColourScaleList.Count);
+            char[] arrBits = LoadScaleArray((uint)_InstrumentConfig.Scales1, (uint)_InstrumentConfig.Scales0, ColourScaleList.Count);
             
             if (instrumentConfig != null)
             {
@@ -902,7 +905,7 @@ namespace PFXiConfig
         {
             PFX_USB_SETTINGS_PACKET request = new PFX_USB_SETTINGS_PACKET
             {
-                wCommand = PFX_CMD_SET_DATETIME,
+                wCommand = PFX_CMD_SET_DATE_TIME,
                 wDataSize = (ushort)(Marshal.SizeOf(typeof(PFX_DATE_TIME)))
             };
             PFX_DATE_TIME dtTime = new PFX_DATE_TIME();

@@ -40,5 +40,17 @@ namespace PFXiConfig.Models
         public DateTime? NextServiceDate { get; set; }
         [Column(TypeName = "date")]
         public DateTime? LastServiceDate { get; set; }
+        [StringLength(50)]
+        public string WorkOrder { get; set; }
+
+        // The last dot-separated part of the stock code (its version), or "" for a legacy code.
+        public string FindLastComponent()
+        {
+            if (string.IsNullOrEmpty(StockCode) || StockCode.LastIndexOf('.') < 0)
+            {
+                return "";
+            }
+            return StockCode.Substring(StockCode.LastIndexOf('.') + 1);
+        }
     }
 }

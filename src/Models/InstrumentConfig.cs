@@ -38,5 +38,14 @@ namespace PFXiConfig.Models
         public int? Language { get; set; }
         public int? DateFormat { get; set; }
         public int? DecimalSep { get; set; }
+        [StringLength(50)]
+        public string StockCode { get; set; }
+        public bool ArchivingMeasurements { get; set; }
+        public int AutoCalibrate { get; set; }
+        public int CalibratePeriod { get; set; }
+        public byte[] GainValues { get; set; } = new byte[16];
+        public uint? NumberOfScales { get; set; }
+        public int LedProfile { get; set; }
+        public int OpticsId { get; set; }
     }
 }

@@ -20,5 +20,9 @@ namespace PFXiConfig.Models
         public int? RemoteId { get; set; }
         [StringLength(54)]
         public string ColourScales { get; set; }
+        [StringLength(50)]
+        public string Type { get; set; }
+        [StringLength(50)]
+        public string Sensor { get; set; }
     }
 }
