@@ -276,7 +276,8 @@ namespace PFXiConfig
 	private void Form1_Load(object sender, EventArgs e)
 	{
 	    CheckHID();
-	    tmrStatus = new System.Threading.Timer(async _ => await GetStatusAsync(), null, Timeout.Infinite, Timeout.Infinite);
+	    // A poll still running when the window closes finds the timer disposed; that poll just ends.
+	    tmrStatus = new System.Threading.Timer(async _ => { try { await GetStatusAsync(); } catch (ObjectDisposedException) { } }, null, Timeout.Infinite, Timeout.Infinite);
 	    tmrStatus.Change(intStatusPeriod, intStatusPeriod);
 	}
 

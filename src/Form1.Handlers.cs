@@ -88,22 +88,32 @@ namespace PFXiConfig
             rbAdministrator.Checked = userModel.Role == (int)Roles.Administrator;
         }
 
+        // Typing clears the box's error and the last message; the boxes emptied after a save keep it.
         private void txtUsername_TextChanged(object sender, EventArgs e)
         {
             errorProvider1.SetError(txtUsername, "");
-            lblUserMessage.Text = "";
+            if (txtUsername.Text != "")
+            {
+                lblUserMessage.Text = "";
+            }
         }
 
         private void txtPassword_TextChanged(object sender, EventArgs e)
         {
             errorProvider1.SetError(txtPassword, "");
-            lblUserMessage.Text = "";
+            if (txtPassword.Text != "")
+            {
+                lblUserMessage.Text = "";
+            }
         }
 
         private void txtConfirmPassord_TextChanged(object sender, EventArgs e)
         {
             errorProvider1.SetError(txtConfirmPassword, "");
-            lblUserMessage.Text = "";
+            if (txtConfirmPassword.Text != "")
+            {
+                lblUserMessage.Text = "";
+            }
         }
 
         #endregion
