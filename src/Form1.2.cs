@@ -274,6 +274,7 @@ namespace PFXiConfig
             }
 
             blCritical = false;
+            DisableDiagnostics(false);
             return await Task.FromResult(blnSuccess);
         }
 

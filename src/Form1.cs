@@ -317,11 +317,8 @@ namespace PFXiConfig
                     chkAutoGain.Checked = false;
                 }
 
-                // This writes the divided value back into instConfig. Filling the form twice from
-                // the same object divides twice, and anything that later reads instConfig sees the
-                // reduced value. With K = PFX_CMD_SET_LAMPON, a stored value S shows as (S / K) /
-                // K hours and (S / K) % K minutes.
-                instConfig.AveragingPeriod = instConfig.AveragingPeriod / PFX_CMD_SET_LAMPON;
+                // With K = PFX_CMD_SET_LAMPON, a stored value S shows as S / K and S % K, the split
+                // that SaveInstrumentConfigAsync and LoadProgramForm use.
                 string strHour = (instConfig.AveragingPeriod / PFX_CMD_SET_LAMPON).ToString();
                 string strMin = (instConfig.AveragingPeriod % PFX_CMD_SET_LAMPON).ToString();
 
@@ -546,15 +543,14 @@ namespace PFXiConfig
             {
                 cmbProgram_AveragringMethod.SelectedIndex = (int)_InstrumentConfig.AveragingMethod;
             }
-            // Shows hours as AveragingPeriod / PFX_CMD_SET_LAMPON and minutes as the remainder.
-            // There is no zero padding here and no extra division like the one in
-            // FillInstConfigForm.
+            // Shows hours as AveragingPeriod / PFX_CMD_SET_LAMPON and minutes as the remainder,
+            // each as two digits, the positions SaveInstrumentConfigAsync reads.
             if(_InstrumentConfig.AveragingPeriod != null)
             {
                 // We store this in hours min seconds, here as total just to work with the fom
                 //The arduino does the calc
-                txtProgram_AvgInterval.Text =((int)(_InstrumentConfig.AveragingPeriod/ PFX_CMD_SET_LAMPON)).ToString() + ":" +
-                    ((int)(_InstrumentConfig.AveragingPeriod% PFX_CMD_SET_LAMPON)).ToString();
+                txtProgram_AvgInterval.Text =((int)(_InstrumentConfig.AveragingPeriod/ PFX_CMD_SET_LAMPON)).ToString("00") + ":" +
+                    ((int)(_InstrumentConfig.AveragingPeriod% PFX_CMD_SET_LAMPON)).ToString("00");
             }
             chbProgram_MeasurementLogging.Checked = _InstrumentConfig.LoggingEnabled;
             if(_InstrumentConfig.LoggingTarget !=null)

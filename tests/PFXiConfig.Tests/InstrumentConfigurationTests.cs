@@ -144,6 +144,16 @@ namespace PFXiConfig.Tests
 
                     App.Click(form, "btnProgramBack");
                     App.Page(form, "tbScales");
+
+                    // Loading it again shows the stored interval as it was typed
+                    App.Click(form, "btnScalesBack");
+                    App.Click(form, "btnFilterWheelBack");
+                    App.Page(form, "tbInstBase");
+                    Parts.Get<TextBox>(form, "txtProgram_AvgInterval").Text = "";
+                    Parts.Get<TextBox>(form, "txtSerialNumber").Text = "100004";
+                    Parts.Enter(form, "txtSerialNumber");
+                    Ui.PumpUntil(() => Parts.Get<TextBox>(form, "txtProgram_AvgInterval").Text != "");
+                    Assert.Equal("01:30", Parts.Get<TextBox>(form, "txtProgram_AvgInterval").Text);
                 }
             });
         }
