@@ -653,9 +653,10 @@ namespace PFXiConfig
             List<ColourScale> ColourScaleList = _dbContext.ColourScales.OrderBy(e=>e.ColourScale1).ToList();
             Cursor.Current = Cursors.WaitCursor;
             InstrumentConfig instrumentConfig = _dbContext.InstrumentConfigs.Where(s=>s.SerialNo == SerialNumber).FirstOrDefault();
-            // The bits come from the loaded _InstrumentConfig, not from the row found by
-            // SerialNumber. That row only decides whether the list is cut down to Site UK.
-            char[] arrBits = LoadScaleArray((uint)_InstrumentConfig.Scales1, (uint)_InstrumentConfig.Scales0, ColourScaleList.Count);
+            // The bits come from the row found by SerialNumber; an instrument not in the database
+            // lists every scale unticked. That row also decides whether the list is cut down to
+            // Site UK.
+            char[] arrBits = instrumentConfig == null ? new char[0] : LoadScaleArray((uint)instrumentConfig.Scales1, (uint)instrumentConfig.Scales0, ColourScaleList.Count);
             
             if (instrumentConfig != null)
             {
