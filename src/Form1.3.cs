@@ -237,9 +237,12 @@ namespace PFXiConfig
 
 	    try
 	    {
+		// Mono opens a document only through the desktop's opener, not by shell execute.
 		var proc = new Process
 		{
-		    StartInfo = new ProcessStartInfo(OutputReport)
+		    StartInfo = Environment.OSVersion.Platform == PlatformID.Unix
+			? new ProcessStartInfo("xdg-open", "\"" + OutputReport.Replace('\\', '/') + "\"") { UseShellExecute = false }
+			: new ProcessStartInfo(OutputReport)
 		    {
 			UseShellExecute = true
 		    }

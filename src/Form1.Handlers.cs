@@ -526,6 +526,7 @@ namespace PFXiConfig
             txtDiagnosticsUpgradeCreatedBy.Text = Program._User.Username;
             txtDiagnosticsUpgradeCreatedBy.Visible = true;
             txtDiagnosticsUpgradeNewType_Validated(txtDiagnosticsUpgradeCurrentType, EventArgs.Empty);
+            txtDiagnosticsUpgradeSerialNumber.Modified = false;
         }
 
         private async void txtDiagnosticsUpgradeSerialNumber_KeyDown(object sender, KeyEventArgs e)
@@ -538,9 +539,13 @@ namespace PFXiConfig
             }
         }
 
+        // Leaving the box loads a serial typed since the last load, and keeps the choices made for the loaded one.
         private async void txtDiagnosticUpgradeSerialNumber_Leave(object sender, EventArgs e)
         {
-            await LoadUpgradeInstrument();
+            if (txtDiagnosticsUpgradeSerialNumber.Modified)
+            {
+                await LoadUpgradeInstrument();
+            }
         }
 
         private async void btnDiagnosticsImportFile_Click(object sender, EventArgs e)

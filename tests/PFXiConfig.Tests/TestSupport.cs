@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using Npgsql;
 
@@ -16,8 +17,20 @@ namespace PFXiConfig.Tests
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 
+        [DllImport("libc", SetLastError = true)]
+        static extern int chmod(string path, int mode);
+
+        /// <summary>Files the desktop was asked to open, through the opener below.</summary>
+        public static readonly string Opened = Path.Combine(Path.GetTempPath(), "pfxi-opened.txt");
+
         static Ui()
         {
+            // A desktop file opener that only notes what it was given, found first on the PATH.
+            string bin = Path.Combine(Path.GetTempPath(), "pfxi-opener");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + Opened + "\n");
+            chmod(Path.Combine(bin, "xdg-open"), 0x1ED);
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
             var thread = new Thread(() =>
             {
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
