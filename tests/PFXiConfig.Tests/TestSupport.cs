@@ -252,6 +252,11 @@ namespace PFXiConfig.Tests
     /// <summary>Answers Mono's file and print dialogs as a user would.</summary>
     static class Dialogs
     {
+        public static void Print(Form dialog)
+        {
+            Ui.AllControls(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+        }
+
         public static void SaveAs(Form dialog, string file)
         {
             ComboBox name = Ui.AllControls(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
