@@ -1,3 +1,5 @@
+using System.Runtime.Serialization;
+
 namespace PFXiConfig.Tests
 {
     public class InstrumentConfigurationTests
@@ -215,6 +217,26 @@ namespace PFXiConfig.Tests
                     Assert.Equal(1, Db.Scalar("SELECT \"AveragingNum\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100002"));
                 }
             });
+        }
+
+        static object Bare() => FormatterServices.GetUninitializedObject(typeof(Form1));
+
+        [Fact]
+        public void TheMacDevicePartIsTheLowThreeBytesInHex()
+        {
+            Assert.Equal("12:34:56", Parts.Call(Bare(), "MAC802DOT3", 0x7F123456UL));
+            Assert.Equal(0x123456, Parts.Call(Bare(), "MAC802DOT3", "12:34:56"));
+        }
+
+        [Fact]
+        public void ScaleBitsRoundTripBetweenTheTwoWords()
+        {
+            var bits = (char[])Parts.Call(Bare(), "LoadScaleArray", 5u, 1u, 40);
+            Assert.Equal(40, bits.Length);
+            Assert.Equal(new[] { 0, 2, 32 }, Enumerable.Range(0, 40).Where(i => bits[i] == '1'));
+
+            var words = ((uint command0, uint command1))Parts.Call(Bare(), "PrepareScaleSave", new string(bits));
+            Assert.Equal((5u, 1u), words);
         }
 
         [Fact]

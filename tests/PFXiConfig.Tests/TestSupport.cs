@@ -136,7 +136,8 @@ namespace PFXiConfig.Tests
 
         public static object Call(object owner, string name, params object[] args)
         {
-            MethodInfo method = owner.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            MethodInfo method = owner.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length
+                && m.GetParameters().Zip(args, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(fits => fits));
             object result = method.Invoke(owner, args);
             if (result is Task task)
             {
