@@ -23,6 +23,13 @@ namespace PFXiConfig.Tests
                     Assert.Equal(DialogResult.OK, App.LogIn(login, "admin", "admin"));
                     Assert.Equal("admin", Program._User.Username);
                 }
+                using (var login = new LoginForm())
+                {
+                    login.Show();
+                    Parts.Get<Button>(login, "btnLoginCancel").PerformClick();
+                    Assert.Equal(DialogResult.Cancel, login.DialogResult);
+                    Assert.False(login.Visible);
+                }
             });
         }
 
