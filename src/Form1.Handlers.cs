@@ -81,6 +81,7 @@ namespace PFXiConfig
             {
                 return;
             }
+            rbUnauthorised.Checked = userModel.Role == (int)Roles.Unathorised;
             rbUser.Checked = userModel.Role == (int)Roles.User;
             rbServiceAgent.Checked = userModel.Role == (int)Roles.ServiceAgent;
             rbTelrilixUser.Checked = userModel.Role == (int)Roles.TelrilixUser;
