@@ -250,17 +250,23 @@ namespace PFXiConfig
 
         private void btnScaleNext_Click(object sender, EventArgs e)
         {
-            string strScales = "";
-            for (int i = 0; i < chlbScales.Items.Count; i++)
-            {
-                strScales += chlbScales.GetItemCheckState(i) == CheckState.Checked ? "1" : "0";
-            }
-            var scales = PrepareScaleSave(strScales);
+            var scales = PrepareScaleSave(CheckedScales(chlbScales));
             _InstrumentConfig.Scales0 = scales.command0;
             _InstrumentConfig.Scales1 = scales.command1;
             _InstrumentConfig.NumberOfScales = (uint)chlbScales.Items.Count;
             tabMain.SelectedTab = tbProgram;
             LoadProgramForm();
+        }
+
+        // One '1' or '0' per scale, scale 0 first, as PrepareScaleSave takes them.
+        private static string CheckedScales(CheckedListBox scales)
+        {
+            string strScales = "";
+            for (int i = 0; i < scales.Items.Count; i++)
+            {
+                strScales += scales.GetItemCheckState(i) == CheckState.Checked ? "1" : "0";
+            }
+            return strScales;
         }
 
         private void btnScalesBack_Click(object sender, EventArgs e)
@@ -740,12 +746,7 @@ namespace PFXiConfig
             try
             {
                 UpgradeFileModel upgrade = BuildUpgradeFileModel();
-                string strScales = "";
-                for (int i = 0; i < chlbDiagnosticsUpgradeScales.Items.Count; i++)
-                {
-                    strScales += chlbDiagnosticsUpgradeScales.GetItemCheckState(i) == CheckState.Checked ? "1" : "0";
-                }
-                var scales = PrepareScaleSave(strScales);
+                var scales = PrepareScaleSave(CheckedScales(chlbDiagnosticsUpgradeScales));
 
                 Portal_dbContext context = new Portal_dbContext();
                 InstrumentConfig instConfig = await context.InstrumentConfigs.Where(i => i.SerialNo == upgrade.uiSerialNo).FirstOrDefaultAsync();

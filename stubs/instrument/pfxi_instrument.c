@@ -383,12 +383,6 @@ PFXI_API void *SetupDiGetClassDevs(const pfxi_guid *class_guid, const char *enum
     return get_class_devs(class_guid, enumerator, hwnd_parent, flags);
 }
 
-PFXI_API void *SetupDiGetClassDevsA(const pfxi_guid *class_guid, const char *enumerator,
-                                    void *hwnd_parent, uint32_t flags)
-{
-    return get_class_devs(class_guid, enumerator, hwnd_parent, flags);
-}
-
 PFXI_API BOOL SetupDiEnumDeviceInterfaces(void *device_info_set, void *device_info_data,
                                           const pfxi_guid *interface_class_guid,
                                           uint32_t member_index,
@@ -465,16 +459,6 @@ PFXI_API BOOL SetupDiGetDeviceInterfaceDetail(void *device_info_set,
                                               const sp_device_interface_data *interface_data,
                                               void *detail, uint32_t detail_size,
                                               uint32_t *required_size, void *device_info_data)
-{
-    (void)device_info_data;
-    return get_interface_detail(device_info_set, interface_data, detail, detail_size,
-                                required_size);
-}
-
-PFXI_API BOOL SetupDiGetDeviceInterfaceDetailA(void *device_info_set,
-                                               const sp_device_interface_data *interface_data,
-                                               void *detail, uint32_t detail_size,
-                                               uint32_t *required_size, void *device_info_data)
 {
     (void)device_info_data;
     return get_interface_detail(device_info_set, interface_data, detail, detail_size,
@@ -1016,19 +1000,6 @@ PFXI_API void *CreateFile(const char *file_name, uint32_t desired_access, uint32
     return create_file(file_name);
 }
 
-PFXI_API void *CreateFileA(const char *file_name, uint32_t desired_access, uint32_t share_mode,
-                           void *security_attributes, uint32_t creation_disposition,
-                           uint32_t flags_and_attributes, void *template_file)
-{
-    (void)desired_access;
-    (void)share_mode;
-    (void)security_attributes;
-    (void)creation_disposition;
-    (void)flags_and_attributes;
-    (void)template_file;
-    return create_file(file_name);
-}
-
 /* Accepts 0 and any handle: nothing behind a handle needs releasing. */
 PFXI_API BOOL CloseHandle(void *handle)
 {
@@ -1105,16 +1076,6 @@ static void *create_event(void)
 
 PFXI_API void *CreateEvent(void *security_attributes, int manual_reset, int initial_state,
                            const char *name)
-{
-    (void)security_attributes;
-    (void)manual_reset;
-    (void)initial_state;
-    (void)name;
-    return create_event();
-}
-
-PFXI_API void *CreateEventA(void *security_attributes, int manual_reset, int initial_state,
-                            const char *name)
 {
     (void)security_attributes;
     (void)manual_reset;

@@ -47,7 +47,8 @@ namespace PFXiConfig.Tests
                 {
                     LoadInstrument(form, "100001");
                     Assert.Equal("02:50:46:00:10:01", Parts.Get<TextBox>(form, "txtMAC").Text);
-                    Assert.Equal("137181", Parts.Get<TextBox>(form, "txtStockCode").Text);
+                    // The type's stock code arrives after the program page is filled
+                    Ui.PumpUntil(() => Parts.Get<TextBox>(form, "txtStockCode").Text == "137181");
                     Assert.Equal("PFXi-880/L", Parts.Get<ComboBox>(form, "cmbInstrumentType").Text);
                     Assert.True(Parts.Get<CheckBox>(form, "cbxHeaterFitted").Checked);
                     Assert.False(Parts.Get<CheckBox>(form, "cbxDemoModel").Checked);
