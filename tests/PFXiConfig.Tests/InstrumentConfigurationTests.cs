@@ -176,7 +176,7 @@ namespace PFXiConfig.Tests
                     Assert.Equal(CheckState.Indeterminate, scales.GetItemCheckState(13));
 
                     App.Click(form, "btnClearColourScales");
-                    Assert.Empty(scales.CheckedIndices.Cast<int>().Where(i => scales.GetItemCheckState(i) == CheckState.Checked));
+                    Assert.DoesNotContain(scales.CheckedIndices.Cast<int>(), i => scales.GetItemCheckState(i) == CheckState.Checked);
                     Assert.Equal(CheckState.Indeterminate, scales.GetItemCheckState(13));
 
                     App.Click(form, "btnCurrentColourScales");
