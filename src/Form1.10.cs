@@ -154,6 +154,7 @@ namespace PFXiConfig
             {
                 e.Handled = true;
                 e.SuppressKeyPress = true;
+                txtSerialNumber.Modified = false;
                 errorProvider1.SetError(txtSerialNumber, "");
 
                 int intSerialNumber = -1;
@@ -178,6 +179,7 @@ namespace PFXiConfig
 
         private async void btnGetInstrument_Click(object sender, EventArgs e)
         {
+            txtSerialNumber.Modified = false;
             errorProvider1.SetError(txtSerialNumber, "");
             // A blank entry is checked first so that it gets its own message rather than the parse
             // error.

@@ -111,7 +111,7 @@ namespace PFXiConfig
             }
         }
 
-        async void FillInstrumentConfig(InstrumentConfig instConfig)
+        async Task FillInstrumentConfig(InstrumentConfig instConfig)
         {
             errorProvider1.SetError(this.txtSerialNumber, "");
 

@@ -81,7 +81,9 @@ namespace PFXiConfig
             }
             else
             {
-                char[] scaleValues = LoadScaleArray((uint)_InstrumentConfig.Scales0, (uint)_InstrumentConfig.Scales1, cmbDiagnosticsScalePasscodeScale.Items.Count);
+                // One bit per scale position; the list leaves out the type's unsupported scales,
+                // so each item is looked up by its own position.
+                char[] scaleValues = LoadScaleArray((uint)_InstrumentConfig.Scales0, (uint)_InstrumentConfig.Scales1, await context.Scales.CountAsync());
 
                 List<SelectedScales> selectedScales = new List<SelectedScales>();
                 bool unlocked = false;
@@ -91,7 +93,7 @@ namespace PFXiConfig
                     string ScaleName = ((dynamic)cmbDiagnosticsScalePasscodeScale.Items[i]).Descriptor;
                     SelectedScales aSelectedScales = new SelectedScales();
                     aSelectedScales.ScaleName = ScaleName;
-                    aSelectedScales.Selected = Convert.ToBoolean(Convert.ToInt32(scaleValues[i].ToString()));
+                    aSelectedScales.Selected = Convert.ToBoolean(Convert.ToInt32(scaleValues[(int)((dynamic)cmbDiagnosticsScalePasscodeScale.Items[i]).Idposition].ToString()));
                     if (ScaleName == cmbDiagnosticsScalePasscodeScale.Text)
                     {
                         if (aSelectedScales.Selected)
@@ -103,19 +105,13 @@ namespace PFXiConfig
                         {
                             lblDiagnosticsScalePasscodeMessage.Text = "Code generated successfully";
                             aSelectedScales.Selected = true;
+                            scaleValues[scale] = '1';
                         }
                     }
                     selectedScales.Add(aSelectedScales);
                 }
 
-                string selectedValue = "";
-                for (int i = 0; i < selectedScales.Count; i++)
-                {
-                    if (selectedScales[i].Selected)
-                        selectedValue = selectedValue + "1";
-                    else
-                        selectedValue = selectedValue + "0";
-                }
+                string selectedValue = new string(scaleValues);
                 var scales = PrepareScaleSave(selectedValue);
 
                 if (!unlocked)

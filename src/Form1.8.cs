@@ -38,6 +38,7 @@ namespace PFXiConfig
                     this._InstrumentConfig = new PFXiConfig.Models.InstrumentConfig();
                     this._InstrumentConfig.InstType = int.Parse(((dynamic)cmbInstrumentType.SelectedItem).instrumentType);
                     this._InstrumentConfig.Description = ((dynamic)cmbInstrumentType.SelectedItem).Description;
+                    this._InstrumentConfig.StockCode = Portal_db.InstrumentTypes.Where(t => t.RemoteId == this._InstrumentConfig.InstType).Select(t => t.StockCode).FirstOrDefault();
                     // The next address is one past the highest stored, e.g. 41 gives 42.
                     this._InstrumentConfig.Macaddress = maxMacaddress.Value + 1;
                     this._InstrumentConfig.Illuminant = 2;

@@ -161,19 +161,25 @@ namespace PFXiConfig
             e.Handled = !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar);
         }
 
+        // Leaving the box loads only a serial typed since the last load.
         private void txtSerialNumber_Leave(object sender, EventArgs e)
         {
-            btnGetInstrument_Click(sender, e);
+            if (txtSerialNumber.Modified)
+            {
+                btnGetInstrument_Click(sender, e);
+            }
         }
 
-        private async void cmbInstrumentType_SelectedIndexChanged(object sender, EventArgs e)
+        // The lookup is synchronous so that a type chosen while an instrument loads writes its
+        // stock code before the loaded configuration's own code.
+        private void cmbInstrumentType_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cmbInstrumentType.SelectedIndex < 0 || !(cmbInstrumentType.SelectedValue is string strType))
             {
                 return;
             }
             int intType = int.Parse(strType);
-            InstrumentType instrumentType = await new Portal_dbContext().InstrumentTypes.Where(i => i.RemoteId == intType).FirstOrDefaultAsync();
+            InstrumentType instrumentType = new Portal_dbContext().InstrumentTypes.Where(i => i.RemoteId == intType).FirstOrDefault();
             if (instrumentType != null)
             {
                 txtStockCode.Text = instrumentType.StockCode;

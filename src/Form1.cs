@@ -255,7 +255,7 @@ namespace PFXiConfig
             // Hard coded so that if the code changes we can still read version
             if(instConfig != null)
             {
-                 FillInstrumentConfig(instConfig);
+                 await FillInstrumentConfig(instConfig);
                  txtStockCode.Text = instConfig.StockCode;
                 // With no version in the status, .0.00 is appended even if the code already has
                 // dots.
@@ -408,11 +408,11 @@ namespace PFXiConfig
         { 
             lbColourScales.Items.Clear(); // Added 14/11/24
              Portal_dbContext _dbContext = new Portal_dbContext();
-            List<ColourScale> ColourScaleList = _dbContext.ColourScales.OrderBy(e=>e.ColourScale1).ToList();
+            List<ColourScale> ColourScaleList = _dbContext.ColourScales.OrderBy(e=>e.Id).ToList();
             Cursor.Current = Cursors.WaitCursor;
-            // Here Scales1 fills entries 0 to 31 and Scales0 the rest, sized to the number of
-            // scales in the database.
-            char[] arrBits = LoadScaleArray((uint)_InstrumentConfig.Scales1, (uint)_InstrumentConfig.Scales0, ColourScaleList.Count);
+            // The list is in bit order (ids follow the scale positions): Scales0 fills entries 0
+            // to 31 and Scales1 the rest, sized to the number of scales in the database.
+            char[] arrBits = LoadScaleArray((uint)_InstrumentConfig.Scales0, (uint)_InstrumentConfig.Scales1, ColourScaleList.Count);
             string strText;
             if (ColourScaleList.Count > 0)
             {
@@ -650,13 +650,13 @@ namespace PFXiConfig
             lbDiagnosticsUpgradeScales.Items.Clear(); // Added 14/11/24
 
             Portal_dbContext _dbContext = new Portal_dbContext();
-            List<ColourScale> ColourScaleList = _dbContext.ColourScales.OrderBy(e=>e.ColourScale1).ToList();
+            List<ColourScale> ColourScaleList = _dbContext.ColourScales.OrderBy(e=>e.Id).ToList();
             Cursor.Current = Cursors.WaitCursor;
             InstrumentConfig instrumentConfig = _dbContext.InstrumentConfigs.Where(s=>s.SerialNo == SerialNumber).FirstOrDefault();
             // The bits come from the row found by SerialNumber; an instrument not in the database
             // lists every scale unticked. That row also decides whether the list is cut down to
             // Site UK.
-            char[] arrBits = instrumentConfig == null ? new char[0] : LoadScaleArray((uint)instrumentConfig.Scales1, (uint)instrumentConfig.Scales0, ColourScaleList.Count);
+            char[] arrBits = instrumentConfig == null ? new char[0] : LoadScaleArray((uint)instrumentConfig.Scales0, (uint)instrumentConfig.Scales1, ColourScaleList.Count);
             
             if (instrumentConfig != null)
             {
@@ -881,8 +881,8 @@ namespace PFXiConfig
             if ((blnStatus) && (HIDDeviceData.State))
             {
                 // The timer is stopped while the request is in flight so polls cannot overlap. It
-                // is restarted with due time 0, so the next poll fires at once and then every
-                // intStatusPeriod ms. If the send or the check throws, the timer stays stopped.
+                // is restarted so the next poll fires intStatusPeriod ms after this one ends. If
+                // the send or the check throws, the timer stays stopped.
                 tmrStatus.Change(Timeout.Infinite, Timeout.Infinite);
                 PFX_USB_SETTINGS_PACKET request = new PFX_USB_SETTINGS_PACKET
                 {
@@ -893,7 +893,7 @@ namespace PFXiConfig
                 {
                     await CheckResponseAsync(HIDDeviceData.Device[HIDDeviceData.iDevice]);
                 }
-                tmrStatus.Change(0, intStatusPeriod);
+                tmrStatus.Change(intStatusPeriod, intStatusPeriod);
             }
             return Task.CompletedTask;
         }

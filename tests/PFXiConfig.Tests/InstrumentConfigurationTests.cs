@@ -47,14 +47,21 @@ namespace PFXiConfig.Tests
                 {
                     LoadInstrument(form, "100001");
                     Assert.Equal("02:50:46:00:10:01", Parts.Get<TextBox>(form, "txtMAC").Text);
-                    // The type's stock code arrives after the program page is filled
-                    Ui.PumpUntil(() => Parts.Get<TextBox>(form, "txtStockCode").Text == "137181");
+                    // The configuration's stock code with heater and version parts
+                    Assert.Equal("137181.0.00", Parts.Get<TextBox>(form, "txtStockCode").Text);
                     Assert.Equal("PFXi-880/L", Parts.Get<ComboBox>(form, "cmbInstrumentType").Text);
                     Assert.True(Parts.Get<CheckBox>(form, "cbxHeaterFitted").Checked);
                     Assert.False(Parts.Get<CheckBox>(form, "cbxDemoModel").Checked);
                     Assert.Equal("WO-1001", Parts.Get<TextBox>(form, "txtWorkOrder").Text);
                     Assert.Equal("25", Parts.Get<TextBox>(form, "txtProgram_HeaterTargetTemp").Text);
                     Assert.Equal("00:00", Parts.Get<TextBox>(form, "txtProgram_AvgInterval").Text);
+
+                    // Leaving the box after Enter keeps what was changed since
+                    Parts.Get<CheckBox>(form, "cbxDemoModel").Checked = true;
+                    Parts.Call(form, "txtSerialNumber_Leave", Parts.Get<TextBox>(form, "txtSerialNumber"), EventArgs.Empty);
+                    Ui.Pump(500);
+                    Assert.True(Parts.Get<CheckBox>(form, "cbxDemoModel").Checked);
+                    Assert.Equal("137181.0.00", Parts.Get<TextBox>(form, "txtStockCode").Text);
 
                     // Choosing a type updates the stock code
                     var type = Parts.Get<ComboBox>(form, "cmbInstrumentType");
@@ -76,6 +83,7 @@ namespace PFXiConfig.Tests
                 {
                     TextBox box = Parts.Get<TextBox>(form, "txtSerialNumber");
                     box.Text = serial;
+                    box.Modified = true;
                     Parts.Call(form, "txtSerialNumber_Leave", box, EventArgs.Empty);
                     ErrorProvider errors = Parts.Get<ErrorProvider>(form, "errorProvider1");
                     Ui.PumpUntil(() => errors.GetError(box) != "");
@@ -100,6 +108,7 @@ namespace PFXiConfig.Tests
                     Assert.Equal("02:50:46:00:10:04", Parts.Get<TextBox>(form, "txtMAC").Text);
                     Assert.Equal(4100, Db.Scalar("SELECT \"MACaddress\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100004"));
                     Ui.PumpUntil(() => type.Text == "PFXi-195/1");
+                    Assert.Equal("137191.0.00", Parts.Get<TextBox>(form, "txtStockCode").Text);
                     Parts.Get<CheckBox>(form, "cbxHeaterFitted").Checked = true;
 
                     // Filter wheel page: free unarchived wheels of types 1 and 2
@@ -142,7 +151,7 @@ namespace PFXiConfig.Tests
                     Assert.Equal((long)(1 << 1 | 1 << 3), Db.Scalar("SELECT \"Scales1\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100004"));
                     Assert.Equal(90, Db.Scalar("SELECT \"AveragingPeriod\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100004"));
                     Assert.Equal(true, Db.Scalar("SELECT \"HeaterFitted\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100004"));
-                    Assert.Equal("137191H", Db.Scalar("SELECT \"StockCode\" FROM \"Identity\".\"Instruments\" WHERE \"SerialNo\" = '100004'"));
+                    Assert.Equal("137191.0.00H", Db.Scalar("SELECT \"StockCode\" FROM \"Identity\".\"Instruments\" WHERE \"SerialNo\" = '100004'"));
                     Assert.Equal("PFXi-195/1 Heated", Db.Scalar("SELECT \"Instrument\" FROM \"Identity\".\"Instruments\" WHERE \"SerialNo\" = '100004'"));
 
                     App.Click(form, "btnProgramBack");
@@ -182,6 +191,7 @@ namespace PFXiConfig.Tests
                     App.Click(form, "btnCurrentColourScales");
                     CheckedListBox current = Parts.Get<CheckedListBox>(form, "lbColourScales");
                     Ui.PumpUntil(() => current.Items.Count == 40 && scales.CheckedItems.Count > 0);
+                    Assert.Equal(new[] { "Lovibond Red", "Lovibond Yellow", "Klett", "ADMI" }, current.CheckedItems.Cast<string>());
 
                     App.Click(form, "btnDefaultColourScales");
                     Ui.PumpUntil(() => scales.GetItemCheckState(0) == CheckState.Checked);

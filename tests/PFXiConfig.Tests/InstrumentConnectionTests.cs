@@ -21,6 +21,14 @@ namespace PFXiConfig.Tests
                     Assert.Equal("Connected", connected.Text);
                     Assert.Equal(Color.Green, connected.ForeColor);
                     Ui.PumpUntil(() => Parts.Get<Label>(form, "lblStatus").Text == "Idle...." && Parts.Get<Label>(form, "lblLamp").Text == "Off");
+
+                    // The status is polled once a period (1 s), not without pause
+                    Label status = Parts.Get<Label>(form, "lblStatus");
+                    int polls = 0;
+                    status.TextChanged += (s, e) => { if (status.Text != "") { polls++; status.Text = ""; } };
+                    status.Text = "";
+                    Ui.Pump(2500);
+                    Assert.InRange(polls, 1, 4);
                 }
             });
         }

@@ -88,8 +88,8 @@ namespace PFXiConfig.Tests
                     Ui.PumpUntil(() => scale.Items.Count == 33);
                     Parts.Get<TextBox>(form, "txtDiagnosticsScalePasswordPO").Text = "PO-1";
 
-                    // Scale 5 is unlocked already (Scales0 = 480: scales 5 to 8)
-                    scale.SelectedValue = 5;
+                    // Scale 33 is unlocked already (Scales0 = 480: scales 5 to 8; Scales1 = 2: scale 33)
+                    scale.SelectedValue = 33;
                     Ui.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.Cancel, form);
                     App.Click(form, "btmDiagnosticsScaleUnlock");
                     Label message = Parts.Get<Label>(form, "lblDiagnosticsScalePasscodeMessage");
@@ -97,14 +97,15 @@ namespace PFXiConfig.Tests
                     Assert.Equal("This scale is already unlocked - Generating a new code", message.Text);
                     Assert.Equal(480L, Db.Scalar("SELECT \"Scales0\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100002"));
 
-                    // Scale 2 is the third in the list
-                    scale.SelectedValue = 2;
+                    // Scale 20 comes after the type's unsupported scales 13 to 16 in the list
+                    scale.SelectedValue = 20;
                     Parts.Get<TextBox>(form, "txtDiagnosticsScalePasswordPO").Text = "PO-2";
                     Ui.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.Cancel, form);
                     App.Click(form, "btmDiagnosticsScaleUnlock");
                     Ui.PumpUntil(() => message.Text == "Code generated successfully");
                     Ui.PumpUntil(() => Db.Scalar("SELECT count(*) FROM \"PFXi\".\"Upgrades\"").Equals(1L));
-                    Assert.Equal(480L | 1L << 2, Db.Scalar("SELECT \"Scales0\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100002"));
+                    Assert.Equal(480L | 1L << 20, Db.Scalar("SELECT \"Scales0\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100002"));
+                    Assert.Equal(2L, Db.Scalar("SELECT \"Scales1\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100002"));
                 }
             });
         }

@@ -144,6 +144,20 @@ namespace PFXiConfig.Tests
         }
 
         [Fact]
+        public void TheMeasurementDataScaleListTicksTheInstrumentsOwnScales()
+        {
+            Ui.Run(() =>
+            {
+                using (Form1 form = App.OpenMainWindow())
+                {
+                    Parts.Call(form, "FillDiagnosticsUpgradeForm", (int?)100003);
+                    CheckedListBox listed = Parts.Get<CheckedListBox>(form, "lbDiagnosticsUpgradeScales");
+                    Assert.Equal(new[] { "Lovibond Red", "Lovibond Yellow", "Klett", "ADMI" }, listed.CheckedItems.Cast<string>());
+                }
+            });
+        }
+
+        [Fact]
         public void OnlyTypesOfTheWheelsCategoryAreOffered()
         {
             Ui.Run(() =>
