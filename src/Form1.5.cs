@@ -61,10 +61,12 @@ namespace PFXiConfig
                 errorProvider1.SetError(txtDiagnosticsUpgradeFilterWheel, "Filterwheel unavailiable, either wrong type or already used");
                 return false;
             }
-
-            dgvDiagnosticsFilterwheel.Rows.Clear();
+            // The upgrade uses the last wheel accepted here, whatever the box shows.
+            intUpgradeFilterWheel = intWheelNo;
 
             FilterWheel selectedFilter = await _PortalDBContext.FilterWheels.Where(e => e.WheelId == intWheelNo).FirstOrDefaultAsync();
+            // Cleared after the last await, so checks that overlap cannot both add their rows.
+            dgvDiagnosticsFilterwheel.Rows.Clear();
 
             // This catches an id that passed the list check but has no FilterWheels row, which can
             // only be the instrument's current wheel.

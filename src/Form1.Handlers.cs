@@ -662,7 +662,7 @@ namespace PFXiConfig
             strPreview += "MAC : " + txtDiagnosticsUpgradeMAC.Text + "\r\n";
             strPreview += "Current Type : " + txtDiagnosticsUpgradeCurrentType.Text + "\r\n";
             strPreview += "Required Type : " + cmbDiagnosticsUpgradeRequiredType.Text + "\r\n";
-            strPreview += "Filter Wheel : " + txtDiagnosticsUpgradeFilterWheel.Text + "\r\n";
+            strPreview += "Filter Wheel : " + intUpgradeFilterWheel + "\r\n";
             for (int i = 0; i < dgvDiagnosticsFilterwheel.Rows.Count; i++)
             {
                 strPreview += "    " + dgvDiagnosticsFilterwheel.Rows[i].Cells[0].Value + "    " + dgvDiagnosticsFilterwheel.Rows[i].Cells[1].Value + "\r\n";
@@ -691,7 +691,7 @@ namespace PFXiConfig
         {
             UpgradeFileModel upgrade = new UpgradeFileModel();
             upgrade.uiSerialNo = int.Parse(txtDiagnosticsUpgradeSerialNumber.Text.Trim());
-            upgrade.FilterWheel = txtDiagnosticsUpgradeFilterWheel.Text.Trim();
+            upgrade.FilterWheel = intUpgradeFilterWheel.ToString();
             upgrade.waCentreWavelengths = new ushort[DIGCF_DEVICEINTERFACE];
             for (int i = 0; i < dgvDiagnosticsFilterwheel.Rows.Count && i < DIGCF_DEVICEINTERFACE; i++)
             {

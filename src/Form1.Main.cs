@@ -14,6 +14,7 @@ namespace PFXiConfig
         private System.Threading.Timer tmrStatus;
         private IntPtr hardwareDeviceInfo = IntPtr.Zero;
         private int intStatusPeriod = 1000;
+        private int intUpgradeFilterWheel = -1;
         private int strLastCommandSent = -1;
         private bool blnStatus = true;
         private bool blCritical;

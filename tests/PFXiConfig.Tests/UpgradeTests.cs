@@ -54,9 +54,13 @@ namespace PFXiConfig.Tests
                     App.Click(form, "btnDiagnosticsUpgradeWL");
                     TextBox wheel = Parts.Get<TextBox>(form, "txtDiagnosticsUpgradeFilterWheel");
                     wheel.Text = "2";
+                    // Enter and then leaving the box: the wheel's rows are listed once
                     Parts.Enter(form, "txtDiagnosticsUpgradeFilterWheel");
+                    Parts.Call(form, "txtDiagnosticsUpgradeFilterWheel_Leave", wheel, EventArgs.Empty);
                     DataGridView wavelengths = Parts.Get<DataGridView>(form, "dgvDiagnosticsFilterwheel");
                     Ui.PumpUntil(() => wavelengths.Rows.Count == 16 && wavelengths.Rows[0].Cells[1].Value.ToString() != "");
+                    Ui.Pump(500);
+                    Assert.Equal(16, wavelengths.Rows.Count);
                     App.Click(form, "btnDiagnosticsUpgradeFWDone");
 
                     App.Click(form, "btnDiagnosticsUpgradeScales");
@@ -139,6 +143,11 @@ namespace PFXiConfig.Tests
                     ErrorProvider errors = Parts.Get<ErrorProvider>(form, "errorProvider1");
                     Ui.PumpUntil(() => wavelengths.Rows.Count > 0 || errors.GetError(wheel) != "");
                     Assert.Equal(passes, errors.GetError(wheel) == "");
+
+                    // A refused wheel is not used: the upgrade keeps the instrument's own wheel
+                    App.Click(form, "btnDiagnosticsUpgradeFWDone");
+                    App.Click(form, "btnDiagnosticsUpgradePreview");
+                    Assert.Contains("Filter Wheel : " + (passes ? wheelNumber : "10") + "\r\n", Parts.Get<TextBox>(form, "txtDiagnosticUpgradePreview").Text);
                 }
             });
         }
