@@ -257,8 +257,6 @@ namespace PFXiConfig
             {
                  await FillInstrumentConfig(instConfig);
                  txtStockCode.Text = instConfig.StockCode;
-                // With no version in the status, .0.00 is appended even if the code already has
-                // dots.
                 if(_InstrumentStatus.Version > 0)
                 {
                     // Code already includes version
@@ -278,9 +276,9 @@ namespace PFXiConfig
                         txtStockCode.Text = $"{txtStockCode.Text}.{_InstrumentStatus.HeaterFitted}.{_InstrumentStatus.Version}";
                     }
                 }    
-                else
+                else if (txtStockCode.Text.LastIndexOf('.') <= 0)
                 {
-                    // add 00
+                    // add 00 to a legacy code
                     txtStockCode.Text = $"{txtStockCode.Text}.0.00";
                 }
                 chkArchive.Checked = instConfig.ArchivingMeasurements;

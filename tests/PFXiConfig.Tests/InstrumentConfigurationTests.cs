@@ -67,6 +67,13 @@ namespace PFXiConfig.Tests
                     var type = Parts.Get<ComboBox>(form, "cmbInstrumentType");
                     type.SelectedIndex = type.FindStringExact("PFXi-995");
                     Ui.PumpUntil(() => Parts.Get<TextBox>(form, "txtStockCode").Text == "137184");
+
+                    // A stored code that already has its parts is shown as it is
+                    Db.Execute("UPDATE \"PFXi\".\"InstrumentConfig\" SET \"StockCode\" = '137191.0.00' WHERE \"SerialNo\" = 100002");
+                    Parts.Get<TextBox>(form, "txtSerialNumber").Text = "100002";
+                    Parts.Enter(form, "txtSerialNumber");
+                    Ui.PumpUntil(() => Parts.Get<TextBox>(form, "txtWorkOrder").Text == "WO-1002");
+                    Assert.Equal("137191.0.00", Parts.Get<TextBox>(form, "txtStockCode").Text);
                 }
             });
         }
