@@ -35,7 +35,7 @@ namespace PFXiConfig
                 return;
             }
 
-            var db = new Portal_dbContext();
+            using var db = new Portal_dbContext();
             // A failed lookup sets _InstrumentConfig to null, so the previously loaded instrument
             // is dropped.
             _InstrumentConfig = await db.InstrumentConfigs.Where(e => e.SerialNo == intUpgradeSerialNumber).FirstOrDefaultAsync();
@@ -94,7 +94,8 @@ namespace PFXiConfig
                 e.Handled = true;
                 e.SuppressKeyPress = true;
 
-                FilterWheel filterWheel = await new Portal_dbContext().FilterWheels.Where(e => e.WheelId == intWheelNumber).FirstOrDefaultAsync();
+                using var db = new Portal_dbContext();
+                FilterWheel filterWheel = await db.FilterWheels.Where(e => e.WheelId == intWheelNumber).FirstOrDefaultAsync();
                 if (filterWheel == null)
                 {
                     errorProvider1.SetError(txtFilterWheelID, "Wheel not found");
@@ -109,7 +110,7 @@ namespace PFXiConfig
                 {
                     case "0":
                         wheelType = "880/995";
-                        numberOfFilters = DIGCF_DEVICEINTERFACE;
+                        numberOfFilters = 16;
                         break;
                     case "1":
                         wheelType = "195";
@@ -166,7 +167,8 @@ namespace PFXiConfig
 
                 // A failed lookup sets _InstrumentConfig to null, so the previously loaded
                 // instrument is dropped.
-                _InstrumentConfig = await new Portal_dbContext().InstrumentConfigs.Where(e => e.SerialNo == intSerialNumber).FirstOrDefaultAsync();
+                using var db = new Portal_dbContext();
+                _InstrumentConfig = await db.InstrumentConfigs.Where(e => e.SerialNo == intSerialNumber).FirstOrDefaultAsync();
                 if (_InstrumentConfig == null)
                 {
                     errorProvider1.SetError(txtSerialNumber, "Unable to find this instrument");
@@ -198,7 +200,8 @@ namespace PFXiConfig
 
             // A failed lookup sets _InstrumentConfig to null, so the previously loaded instrument
             // is dropped.
-            _InstrumentConfig = await new Portal_dbContext().InstrumentConfigs.Where(e => e.SerialNo == intSerialNumber).FirstOrDefaultAsync();
+            using var db = new Portal_dbContext();
+            _InstrumentConfig = await db.InstrumentConfigs.Where(e => e.SerialNo == intSerialNumber).FirstOrDefaultAsync();
             if (_InstrumentConfig == null)
             {
                 errorProvider1.SetError(txtSerialNumber, "Unable to find this instrument");

@@ -72,9 +72,12 @@ namespace PFXiConfig
                         break;
                     case "195/Klett":
                         // old klett is no longer available
+                        // A blank, non-numeric or unknown wheel ID is a new wheel, not an old Klett one.
+                        int.TryParse(txtFilterWheelID.Text.Trim(), out int intWheelId);
                         var dbc1 = new Portal_dbContext();
-                        var filterWheelModel = await dbc1.FilterWheels.Where(e => e.WheelId == int.Parse(txtFilterWheelID.Text.Trim())).FirstOrDefaultAsync();
-                        if (filterWheelModel.WheelType == 4)
+                        var filterWheelModel = await dbc1.FilterWheels.Where(e => e.WheelId == intWheelId).FirstOrDefaultAsync();
+                        dbc1.Dispose();
+                        if (filterWheelModel?.WheelType == 4)
                         {
                             errorProvider1.SetError(cmbFilterWheelType, "We are unable to produce Klett filte rwheels any more");
                         }

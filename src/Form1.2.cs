@@ -426,7 +426,7 @@ namespace PFXiConfig
                     myHidOverlapped.OffsetHigh = 0;
                     myHidOverlapped.EventHandle = CreateEvent(ref mySecurityAttributes, Convert.ToInt32(false), Convert.ToInt32(true), string.Empty);
 
-                    byte[] byReport = new byte[HID_Device.Caps.OutputReportByteLength];
+                    byte[] byReport = new byte[HID_Device.Caps.InputReportByteLength];
                     IntPtr p = Marshal.AllocHGlobal(byReport.Length);
                     try
                     {
@@ -480,7 +480,8 @@ namespace PFXiConfig
                     }
                     catch
                     {
-
+                        // A failed read or copy is a missing chunk, not a report of zeros.
+                        byReport = new byte[0];
                     }
 
                     if (byReport.Length > 0)
@@ -497,9 +498,9 @@ namespace PFXiConfig
                         arrReport = CombineByteArray(arrReport, chunk);
                     }
 
-                    // Releases this chunk's event. The unmanaged buffer is freed next, once per
-                    // iteration.
-                    CloseDeviceIO(myHidOverlapped.EventHandle);
+                    // Ends this chunk's read and releases its event. The unmanaged buffer is freed
+                    // next, once per iteration.
+                    CloseDeviceIO(HID_Device.Pointer, ref myHidOverlapped);
                     Marshal.FreeHGlobal(p);
                 }
             }
@@ -529,16 +530,21 @@ namespace PFXiConfig
             return Task.FromResult(true);
         }
 
-        private static void CloseDeviceIO(IntPtr handle)
+        private static void CloseDeviceIO(IntPtr device, ref NativeOverlapped overlapped)
         {
-            // CancelIoEx exists only from Windows Vista, major version 6, onward. Errors from
-            // CloseHandle are ignored.
+            // A read still pending on the device is cancelled and waited for, so it cannot write
+            // into the buffer or the overlapped structure once they are reused. CancelIoEx exists
+            // only from Windows Vista, major version 6, onward. Errors from CloseHandle are
+            // ignored.
             if (Environment.OSVersion.Version.Major > 5)
-                CancelIoEx(handle, IntPtr.Zero);
+            {
+                CancelIoEx(device, ref overlapped);
+                GetOverlappedResult(device, ref overlapped, out _, true);
+            }
 
             try
             {
-                CloseHandle(handle);
+                CloseHandle(overlapped.EventHandle);
             }
             catch
             { }

@@ -22,8 +22,10 @@ namespace PFXiConfig
                     return;
                 }
 
-                var dbc = new Portal_dbContext();
+                using var dbc = new Portal_dbContext();
                 var filterWheelModel = await dbc.FilterWheels.Where(e => e.WheelId == intWheelNo).FirstOrDefaultAsync();
+                // Cleared again after the await, so changes that overlap cannot both add their rows.
+                dgvFilterWheel.Rows.Clear();
 
                 switch (filterWheelModel.WheelType)
                 {

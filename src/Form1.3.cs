@@ -41,7 +41,6 @@ namespace PFXiConfig
 	    int x;
 	    DataTable dt;
 	    DataRow drRow;
-	    XLWorkbook wb;
 
 	    dt = new DataTable();
 	    dt.Columns.Add("Dark Ref", typeof(UInt32));
@@ -69,7 +68,7 @@ namespace PFXiConfig
 		dt.Rows.Add(drRow);
 	    }
 
-	    wb = new XLWorkbook();
+	    using var wb = new XLWorkbook();
 	    wb.Worksheets.Add(dt, "Results");
 
 
@@ -93,9 +92,9 @@ namespace PFXiConfig
 		    wb.SaveAs(saveFileDialog1.FileName);
 		}
 	    }
-	    catch
+	    catch (Exception EE)
 	    {
-
+		MessageBox.Show("Unable to save file: " + saveFileDialog1.FileName + " : " + EE.Message);
 	    }
 	}
 

@@ -20,7 +20,7 @@ namespace PFXiConfig
         {
             errorProvider1.SetError(chlbDiagnosticsUpgradeScales, "");
 
-            var _PortalDBContext = new Portal_dbContext();
+            using var _PortalDBContext = new Portal_dbContext();
 
             var arrPosition = await _PortalDBContext.Scales
                                   .OrderBy(e => e.Idposition)
@@ -69,7 +69,7 @@ namespace PFXiConfig
             errorProvider1.SetError(this.btnDiagnosticsImportFile, "");
             if (SerialNumber != null)
             {
-                var _PortalDBContext = new Portal_dbContext();
+                using var _PortalDBContext = new Portal_dbContext();
                 var RemoteInstrumentConfig = await _PortalDBContext.InstrumentConfigs.Where(e => (int)e.SerialNo == SerialNumber).FirstOrDefaultAsync();
 
                 if (RemoteInstrumentConfig != null)
@@ -127,7 +127,7 @@ namespace PFXiConfig
             }
 
 
-            var _PortalDBContext = new Portal_dbContext();
+            using var _PortalDBContext = new Portal_dbContext();
 
             var e = await _PortalDBContext.InstrumentTypes
                     .Where(e => e.RemoteId == instConfig.InstType)

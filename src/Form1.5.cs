@@ -33,13 +33,19 @@ namespace PFXiConfig
                 dgvDiagnosticsFilterwheel.Rows.Clear();
                 return true;
             }
-            var _PortalDBContext = new Portal_dbContext();
+            // The allowed types and the instrument's own wheel come from the loaded instrument.
+            if (!int.TryParse(txtDiagnosticsUpgradeCurrentType.Text, out int intCurrentType) || !int.TryParse(txtDiagnosticsUpgradeSerialNumber.Text.Trim(), out int intSerialNumber))
+            {
+                errorProvider1.SetError(txtDiagnosticsUpgradeFilterWheel, "No instrument loaded");
+                return false;
+            }
+            using var _PortalDBContext = new Portal_dbContext();
 
             List<int> intFilterWheeltype = new List<int>();
 
             // The current type picks the allowed wheel types: below 12 accepts only type 0, while
             // 12 and above accepts types 1 and 2.
-            if (int.Parse(txtDiagnosticsUpgradeCurrentType.Text) < 12)
+            if (intCurrentType < 12)
                 intFilterWheeltype.Add(0);
             else
             {
@@ -54,7 +60,8 @@ namespace PFXiConfig
             // The instrument's own current wheel is added to the list so that re-entering the
             // wheel it already has still passes, even though that wheel is assigned to a config
             // and was excluded above.
-            intWheelCombination.Add((await _PortalDBContext.InstrumentConfigs.Where(i => i.SerialNo == int.Parse(txtDiagnosticsUpgradeSerialNumber.Text.Trim())).FirstOrDefaultAsync()).FilterWheel);
+            // An unknown serial adds no wheel.
+            intWheelCombination.Add((await _PortalDBContext.InstrumentConfigs.Where(i => i.SerialNo == intSerialNumber).FirstOrDefaultAsync())?.FilterWheel ?? -1);
 
             if (!intWheelCombination.Contains(intWheelNo))
             {
@@ -154,7 +161,7 @@ namespace PFXiConfig
         {
             try
             {
-                var _PortalDBContext = new Portal_dbContext();
+                using var _PortalDBContext = new Portal_dbContext();
 
                 // The first config with the entered type supplies both the LED profile and the
                 // optics id. A non-numeric entry makes int.Parse throw, and the catch ends the
@@ -166,8 +173,8 @@ namespace PFXiConfig
 
                 List<OpticsType> lstOpticsType = await _PortalDBContext.OpticsTypes.Where(i => i.OpticsTypeId == intOpticsId).ToListAsync();
 
-                // All queries finish before this clear, so a failure in any of them leaves the
-                // previous rows on screen.
+                // All queries finish before this clear; a failure in any of them clears the rows
+                // and flags the box instead.
                 dgvDiagnosticsLEDIntensityPercentageUpgrade.Rows.Clear();
                 // Each row shows the LED value, the reciprocal of the optics factor, and their
                 // product. An optics factor of 4 with an LED value of 20 shows 20, 0.25 and 80.
@@ -192,7 +199,8 @@ namespace PFXiConfig
             }
             catch (Exception ex)
             {
-
+                dgvDiagnosticsLEDIntensityPercentageUpgrade.Rows.Clear();
+                errorProvider1.SetError((Control)sender, "No LED profile for this type");
             }
         }
     }

@@ -32,7 +32,7 @@ namespace PFXiConfig
         {
             errorProvider1.SetError(chlbScales, "");
 
-            var PortalDBContext = new Portal_dbContext();
+            using var PortalDBContext = new Portal_dbContext();
 
             var scalesQuery = PortalDBContext.Scales
                 .OrderBy(e => e.Idposition)
@@ -48,8 +48,8 @@ namespace PFXiConfig
 
                 List<InstrumentType> demoInstTypes;
 
-                // The stock code needs at least five characters here, or Substring throws.
-                if (txtStockCode.Text.Trim().Substring(0, 5) == strCodeLookup)
+                // A stock code shorter than five characters is not a 195 code.
+                if (txtStockCode.Text.Trim().StartsWith(strCodeLookup))
                 {
                     lblScales.Text = "PFXi-195 Demo scales";
 
@@ -138,7 +138,7 @@ namespace PFXiConfig
         private async void InitFilterWheel()
         {
 
-            var _PortalDBContext = new Portal_dbContext();
+            using var _PortalDBContext = new Portal_dbContext();
 
             var intFilterWheeltype = new List<int>();
 
@@ -168,7 +168,7 @@ namespace PFXiConfig
             if (Wheels.Contains(_InstrumentConfig.FilterWheel.ToString()) == false && _InstrumentConfig.FilterWheel != 0)
             {
                 Wheels.Add(_InstrumentConfig.FilterWheel.ToString());
-                Wheels.Sort((a, b) => b.CompareTo(a)); // descending
+                Wheels.Sort((a, b) => int.Parse(b).CompareTo(int.Parse(a))); // descending
             }
 
             // The blank first entry stands for no wheel; index 0 picks it when FilterWheel is 0.
@@ -181,9 +181,9 @@ namespace PFXiConfig
             {
                 if (cmbFilterWheel.Items.Count > 0)
                 {
-                    // FindString matches by prefix, returning the first item that starts with the
-                    // text, or -1 when none does.
-                    cmbFilterWheel.SelectedIndex = cmbFilterWheel.FindString(_InstrumentConfig.FilterWheel.ToString());
+                    // FindStringExact returns the item that is the whole wheel number, or -1 when
+                    // none is.
+                    cmbFilterWheel.SelectedIndex = cmbFilterWheel.FindStringExact(_InstrumentConfig.FilterWheel.ToString());
                 }
             }
             else
@@ -199,7 +199,8 @@ namespace PFXiConfig
         private async void InitInstrumentType()
         {
 
-            var instrumentTypes = await new Portal_dbContext().InstrumentTypes
+            using var _PortalDBContext = new Portal_dbContext();
+            var instrumentTypes = await _PortalDBContext.InstrumentTypes
                 .Select(e => new { instrumentType = e.RemoteId.ToString(), e.Description })
                 .ToListAsync();
 

@@ -28,15 +28,15 @@ namespace PFXiConfig
             if (txtDiagnosticsScalePasswordSerialNo.Text.Trim() == "")
                 errorProvider1.SetError(txtDiagnosticsScalePasswordSerialNo, "Requires serialno");
 
-            if (txtDiagnosticsScalePasswordSerialNo.Text.Trim().Length != 6)
+            if (txtDiagnosticsScalePasswordSerialNo.Text.Trim().Length != 6 || !int.TryParse(txtDiagnosticsScalePasswordSerialNo.Text.Trim(), out int intSerialNumber))
             {
                 errorProvider1.SetError(txtDiagnosticsScalePasswordSerialNo, "Serial number must be 6 numbers long");
                 return;
             }
             strSerialNumber = txtDiagnosticsScalePasswordSerialNo.Text.Trim();
             // if instrument doesn't exist then show error message
-            var context = new Portal_dbContext();
-            var _InstrumentConfig = await context.InstrumentConfigs.Where(e => e.SerialNo == int.Parse(strSerialNumber)).FirstOrDefaultAsync();
+            using var context = new Portal_dbContext();
+            var _InstrumentConfig = await context.InstrumentConfigs.Where(e => e.SerialNo == intSerialNumber).FirstOrDefaultAsync();
             if (_InstrumentConfig == null)
             {
                 errorProvider1.SetError(txtDiagnosticsScalePasswordSerialNo, "Instruments doesn't exist");
@@ -161,7 +161,7 @@ namespace PFXiConfig
                 page.Canvas.DrawString(printText, ContentFont, blueBrush, 0, 300, left);
 
                 /* Opening print dialog */
-                PrintDialog PrintDiag = new PrintDialog();
+                using PrintDialog PrintDiag = new PrintDialog();
                 PrintDiag.AllowPrintToFile = true;
                 PrintDiag.AllowSomePages = true;
                 PrintDiag.PrinterSettings.MinimumPage = 1;
@@ -175,13 +175,20 @@ namespace PFXiConfig
                     document.PrintSettings.PrinterName = PrintDiag.PrinterSettings.PrinterName;
                     document.Print();
                 }
+                document.Close();
             }
         }
 
         private async void btnDiagnosticsUnlockScales_Click(object sender, EventArgs e)
         {
-            var context = new Portal_dbContext();
-            _InstrumentConfig = await context.InstrumentConfigs.Where(e => e.SerialNo == int.Parse(txtDiagnosticsUpgradeSerialNumber.Text.Trim())).FirstOrDefaultAsync();
+            errorProvider1.SetError(txtDiagnosticsUpgradeSerialNumber, "");
+            if (!int.TryParse(txtDiagnosticsUpgradeSerialNumber.Text.Trim(), out int intSerialNumber))
+            {
+                errorProvider1.SetError(txtDiagnosticsUpgradeSerialNumber, "Need a valid number");
+                return;
+            }
+            using var context = new Portal_dbContext();
+            _InstrumentConfig = await context.InstrumentConfigs.Where(e => e.SerialNo == intSerialNumber).FirstOrDefaultAsync();
 
             if (_InstrumentConfig != null)
             {

@@ -23,7 +23,7 @@ namespace PFXiConfig
             }
             else
             {
-                Portal_dbContext Portal_db = new Portal_dbContext();
+                using Portal_dbContext Portal_db = new Portal_dbContext();
                 // The cast to int? makes an empty table give null instead of throwing, so the
                 // first record can't be created here.
                 int? maxMacaddress = await Portal_db.InstrumentConfigs.MaxAsync(e => (int?)e.Macaddress);
@@ -78,12 +78,16 @@ namespace PFXiConfig
                 {
                     errorProvider1.SetError(cmbFilterWheelType, "No type selected");
                 }
+                else if (!int.TryParse(txtFilterWheelID.Text.Trim(), out int intWheelId))
+                {
+                    errorProvider1.SetError(txtFilterWheelID, "Need a valid number");
+                }
                 else
                 {
-                    Portal_dbContext Portal_db = new Portal_dbContext();
+                    using Portal_dbContext Portal_db = new Portal_dbContext();
 
                     FilterWheel filterWheel = await Portal_db.FilterWheels
-                           .Where(e => e.WheelId == int.Parse(txtFilterWheelID.Text.Trim())).FirstOrDefaultAsync();
+                           .Where(e => e.WheelId == intWheelId).FirstOrDefaultAsync();
 
                     // The number of grid rows to check and save for the selected wheel type; type
                     // "4" or any unlisted value leaves 0.
@@ -91,7 +95,7 @@ namespace PFXiConfig
                     switch (((dynamic)cmbFilterWheelType.SelectedItem).Value as string)
                     {
                         case "0":
-                            times = DIGCF_DEVICEINTERFACE;
+                            times = 16;
                             break;
                         case "1":
                             times = 9;

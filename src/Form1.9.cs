@@ -5,6 +5,7 @@ using System;
 using System.Data.Common;
 using System.Drawing;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 
 namespace PFXiConfig
@@ -37,7 +38,7 @@ namespace PFXiConfig
 
             //look up the account by username
             var boNewAccount = false;
-            var dbc = new Portal_dbContext();
+            using var dbc = new Portal_dbContext();
             var userModel = await dbc.UserPasswords.Where(e => e.Username == txtUsername.Text.Trim()).FirstOrDefaultAsync();
             if (userModel == null)
             {
@@ -48,7 +49,7 @@ namespace PFXiConfig
             }
 
             //save by profile
-            userModel.Password = txtPassword.Text.Trim();
+            userModel.Password = HashPassword(txtPassword.Text.Trim());
             userModel.Role = -1; // blank
             if (rbUser.Checked == true) userModel.Role = 0;
             if (rbServiceAgent.Checked == true) userModel.Role = 1;
@@ -80,6 +81,21 @@ namespace PFXiConfig
                 txtUsername.Text = "";
             }
 
+        }
+
+        /// <summary>
+        /// A stored password is "salt:hash", both Base64: PBKDF2 (SHA-256, 10000 rounds, 32 bytes)
+        /// of the password with a new random salt, or with the salt of the stored value given.
+        /// </summary>
+        internal static string HashPassword(string password, string stored = null)
+        {
+            byte[] salt = new byte[16];
+            if (stored == null)
+                using (var random = RandomNumberGenerator.Create()) random.GetBytes(salt);
+            else
+                salt = Convert.FromBase64String(stored.Split(':')[0]);
+            using (var pbkdf2 = new Rfc2898DeriveBytes(password, salt, 10000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
         }
 
     }

@@ -427,11 +427,11 @@ namespace PFXiConfig
                 await FilterWheelMovementAsync(btnDiagnosticsGoToFilter, PFX_CMD_SET_FW_POSITIONING);
         }
 
-        // X of the wheel buttons comes from the steps box.
+        // X of the wheel buttons comes from the steps box, and must be a whole number.
         private bool StepsEntered(Button btn)
         {
             errorProvider1.SetError(btn, "");
-            if (txtDiagnosticsStepsEdit.Text.Trim() == "")
+            if (!int.TryParse(txtDiagnosticsStepsEdit.Text.Trim(), out _))
             {
                 errorProvider1.SetError(btn, "Enter X");
                 return false;

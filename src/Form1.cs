@@ -19,25 +19,25 @@ namespace PFXiConfig
         { 
             bool blError = false;
             errorProvider1.SetError(txtProgram_HeaterTargetTemp, "");
-            if (txtProgram_HeaterTargetTemp.Text.Trim() == "")
+            if (!int.TryParse(txtProgram_HeaterTargetTemp.Text, out _))
             {
-                errorProvider1.SetError(txtProgram_HeaterTargetTemp, "Required");
+                errorProvider1.SetError(txtProgram_HeaterTargetTemp, txtProgram_HeaterTargetTemp.Text.Trim() == "" ? "Required" : "Not a number");
                 blError = true;
             }
             errorProvider1.SetError(txtProgram_UserPathLength, "");
-            if (txtProgram_UserPathLength.Text.Trim() == "")
+            if (!double.TryParse(txtProgram_UserPathLength.Text, out _))
             {
-                errorProvider1.SetError(txtProgram_UserPathLength, "Required");
+                errorProvider1.SetError(txtProgram_UserPathLength, txtProgram_UserPathLength.Text.Trim() == "" ? "Required" : "Not a number");
                 blError = true;
             }
             errorProvider1.SetError(txtProgram_NoMeasuresToAvg, "");
-            if (txtProgram_NoMeasuresToAvg.Text.Trim() == "")
+            if (!int.TryParse(txtProgram_NoMeasuresToAvg.Text, out _))
             {
-                errorProvider1.SetError(txtProgram_NoMeasuresToAvg, "Required");
+                errorProvider1.SetError(txtProgram_NoMeasuresToAvg, txtProgram_NoMeasuresToAvg.Text.Trim() == "" ? "Required" : "Not a number");
                 blError = true;
             }
             errorProvider1.SetError(txtProgram_AvgInterval, "");
-            // A text under 5 characters returns at once. The empty-field errors above are still
+            // A text under 5 characters returns at once. The field errors above are still
             // shown, but nothing after this point is checked.
             if (txtProgram_AvgInterval.Text.Trim().Length < 5)
             {
@@ -84,9 +84,8 @@ namespace PFXiConfig
 
             _InstrumentConfig.Illuminant = cmbProgram_Illuminant.SelectedIndex;
             _InstrumentConfig.Observer = cmbProgram_Observer.SelectedIndex;
-            // Only emptiness was checked above. Non-numeric text here throws FormatException out
-            // of this method before anything is saved, and double.Parse below follows the Windows
-            // culture's decimal separator.
+            // These three were checked above to parse; double.Parse follows the current culture's
+            // decimal separator.
             _InstrumentConfig.TargetTemp = int.Parse(txtProgram_HeaterTargetTemp.Text);
             _InstrumentConfig.CellPathIndex = cmbProgram_CellPathLength.SelectedIndex;
             _InstrumentConfig.UserPathLen= double.Parse(txtProgram_UserPathLength.Text);
@@ -121,9 +120,8 @@ namespace PFXiConfig
                 if (_InstrumentConfig.HeaterFitted == true)
                 {
                     // Heated units carry a trailing H on the stock code. If the H is already
-                    // there, the stored code and description are left unchanged. An existing row
-                    // with an empty StockCode makes Substring throw here.
-                    if(_Instrument.StockCode.Substring(_Instrument.StockCode.Length-1,1)!="H")
+                    // there, the stored code and description are left unchanged.
+                    if(string.IsNullOrEmpty(_Instrument.StockCode) || _Instrument.StockCode.Substring(_Instrument.StockCode.Length-1,1)!="H")
                     {
                         _Instrument.StockCode = $"{txtProgram_StockCode.Text}H";
                         _Instrument.Instrument1 = $"{txtProgram_Description.Text} Heated";
@@ -216,12 +214,10 @@ namespace PFXiConfig
                     bool blFound = false;
                     for(int j=0;j<lbFilterWheelInstruments.Items.Count; j++)
                     {
-                        // Items begin with SerialNo.PadLeft(7), so repeats are found only for
-                        // 7-character serials. A shorter serial is space-padded and never equals
-                        // its own unpadded text, and a longer one is cut to 7 chars and never
-                        // matches. The list is ordered newest ManufactureDate first, so the row
-                        // kept is the newest one per serial.
-                        if (((string)lbFilterWheelInstruments.Items[j]).Substring(0,7) == i.SerialNo)
+                        // Items begin with SerialNo.PadLeft(7) and a space. The list is ordered
+                        // newest ManufactureDate first, so the row kept is the newest one per
+                        // serial.
+                        if (((string)lbFilterWheelInstruments.Items[j]).StartsWith(i.SerialNo.PadLeft(7) + " "))
                         {
                             blFound = true;
                             break;
@@ -743,8 +739,9 @@ namespace PFXiConfig
         {
             int deviceNo = FindDeviceNumber();
             // FindKnownHIDDevices writes into this array by index, so it must not enumerate more
-            // interfaces than FindDeviceNumber counted.
-            HIDDeviceData.Device = new HID_DEVICE[deviceNo];
+            // interfaces than FindDeviceNumber counted. Entries from an earlier check are kept, so
+            // OpenHIDDevice closes their handles and frees their preparsed data before reopening.
+            Array.Resize(ref HIDDeviceData.Device, deviceNo);
             FindKnownHIDDevices(ref HIDDeviceData.Device);
             for (int i = 0; i < deviceNo; i++)
             {

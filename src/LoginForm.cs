@@ -25,7 +25,8 @@ namespace PFXiConfig
                 lblLoginMessage.Text = "Unknown user";
                 return;
             }
-            if (user.Password != txtLoginPassword.Text.Trim())
+            // Only the salted hash is stored (Form1.HashPassword).
+            if (user.Password?.Contains(":") != true || Form1.HashPassword(txtLoginPassword.Text.Trim(), user.Password) != user.Password)
             {
                 lblLoginMessage.Text = "Wrong password";
                 return;

@@ -382,11 +382,12 @@ INSERT INTO "PFXi"."OpticsTypes" ("OpticsTypeId", "Ch261", "Ch371", "Ch398", "Ch
     (1, 3.2, 2.4, 1.8, 1.25, 1.1, 1.0, 0.95, 0.9, 0.85, 0.85, 0.8, 0.75, 0.8, 0.9, 1.05, 1.3, 1.6),
     (2, 4.0, 2.9, 2.1, 1.5, 1.3, 1.15, 1.05, 1.0, 0.95, 0.9, 0.85, 0.8, 0.85, 0.95, 1.1, 1.4, 1.75);
 
--- Users.  Passwords are held as plain text, as the program compares them.
+-- Users.  Passwords are held as salt:hash (PBKDF2-SHA256, 10000 rounds, Form1.HashPassword);
+-- these are admin/admin, service/service and blocked/blocked.
 INSERT INTO "PFXi"."UserPassword" ("Username", "Password", "Role") VALUES
-    ('admin',   'admin',    4),
-    ('service', 'service',  1),
-    ('blocked', 'blocked', -1);
+    ('admin',   '01iLXNCKdrM47SefChzjiA==:ADM8tZG8oTD35xfzxuS7LpJfn6q+rC3AJQo+B4UDZIs=',    4),
+    ('service', 'tSceJQRFLVNoiT4ziLNLkg==:EYRae00nDNjIuk3MXRcL5j79X+q+b4OwnzIAb+SS3o8=',  1),
+    ('blocked', 'NHdDozF572pLWlpph7/q7A==:9yi1o+pF8PQ3RryWXBTL6iY5cC6fIftA/sRyctzHzqQ=', -1);
 
 -- Instruments.  Each has its own wheel, a MAC address (low three bytes) one
 -- above the previous, and the description and stock code of its type.

@@ -52,6 +52,12 @@ namespace Spire.Pdf
                 printDocument.Print();
             }
         }
+
+        /// <summary>Closes the document: its pages are let go.</summary>
+        public void Close()
+        {
+            pages.Clear();
+        }
     }
 
     /// <summary>The pages of a document, in order.</summary>
@@ -66,6 +72,11 @@ namespace Spire.Pdf
         public int Count
         {
             get { return pages.Count; }
+        }
+
+        internal void Clear()
+        {
+            pages.Clear();
         }
 
         internal PdfPageBase this[int index]

@@ -117,6 +117,12 @@ namespace PFXiConfig.Tests
                     Parts.Get<TextBox>(form, "txtDiagnosticsStepsEdit").Text = "";
                     App.Click(form, "btnDiagnosticsMoveSteps");
                     Assert.Equal("Enter X", Parts.Get<ErrorProvider>(form, "errorProvider1").GetError(Parts.Get<Button>(form, "btnDiagnosticsMoveSteps")));
+
+                    // A count too large for a whole number is refused too, and the page stays usable
+                    Parts.Get<TextBox>(form, "txtDiagnosticsStepsEdit").Text = "99999999999";
+                    App.Click(form, "btnDiagnosticsPerformHomes");
+                    Assert.Equal("Enter X", Parts.Get<ErrorProvider>(form, "errorProvider1").GetError(Parts.Get<Button>(form, "btnDiagnosticsPerformHomes")));
+                    Assert.True(Parts.Get<Button>(form, "btnDiagnosticsHome").Enabled);
                 }
             });
         }
@@ -146,6 +152,16 @@ namespace PFXiConfig.Tests
                         Assert.Equal(17, sheet.LastRowUsed().RowNumber());
                         Assert.True(sheet.Cell(2, 2).GetValue<long>() > sheet.Cell(2, 1).GetValue<long>());
                     }
+
+                    // A file that cannot be written is reported, not passed over as saved
+                    Form message = null;
+                    Ui.AnswerNextDialog(dialog =>
+                    {
+                        Ui.AnswerNextDialog(box => { message = box; box.Close(); }, form, dialog);
+                        Dialogs.SaveAs(dialog, "/proc/PFXiReference.xlsx");
+                    }, form);
+                    App.Click(form, "btnDiagnosticsSaveRefReadings");
+                    Ui.PumpUntil(() => message != null && Parts.Get<Button>(form, "btnDiagnosticsSaveRefReadings").Enabled);
                 }
             });
         }

@@ -74,6 +74,17 @@ namespace PFXiConfig.Tests
                     Parts.Enter(form, "txtSerialNumber");
                     Ui.PumpUntil(() => Parts.Get<TextBox>(form, "txtWorkOrder").Text == "WO-1002");
                     Assert.Equal("137191.0.00", Parts.Get<TextBox>(form, "txtStockCode").Text);
+
+                    // The instrument's own wheel is chosen by its whole number, not by a longer one
+                    Db.Execute("UPDATE \"PFXi\".\"InstrumentConfig\" SET \"FilterWheel\" = 1 WHERE \"SerialNo\" = 100001");
+                    Parts.Get<TextBox>(form, "txtSerialNumber").Text = "100001";
+                    Parts.Enter(form, "txtSerialNumber");
+                    Ui.PumpUntil(() => Parts.Get<TextBox>(form, "txtWorkOrder").Text == "WO-1001");
+                    App.Click(form, "btnBaseNext");
+                    App.Page(form, "tbFilterWheel");
+                    var wheels = Parts.Get<ComboBox>(form, "cmbFilterWheel");
+                    Ui.PumpUntil(() => wheels.Items.Count > 1);
+                    Assert.Equal("1", wheels.Text);
                 }
             });
         }
@@ -206,12 +217,20 @@ namespace PFXiConfig.Tests
                     App.Page(form, "tbFilterWheel");
                     App.Click(form, "btnFilterWheelBack");
                     App.Page(form, "tbInstBase");
+
+                    // A demo of a type whose stock code is shorter than a 195 code gets the other list
+                    Db.Execute("UPDATE \"PFXi\".\"InstrumentTypes\" SET \"StockCode\" = '1371' WHERE \"Description\" = 'PFXi-995'");
+                    var type = Parts.Get<ComboBox>(form, "cmbInstrumentType");
+                    type.SelectedIndex = type.FindStringExact("PFXi-995");
+                    GoToScales(form);
+                    Ui.PumpUntil(() => Parts.Get<Label>(form, "lblScales").Text == "PFXi-880/959/995 Demo scales");
                 }
             });
         }
 
         [Theory]
         [InlineData("txtProgram_HeaterTargetTemp", "", "Required")]
+        [InlineData("txtProgram_UserPathLength", ".", "Not a number")]
         [InlineData("txtProgram_AvgInterval", "1:30", "Not in the right formant")]
         [InlineData("txtProgram_AvgInterval", "00:75", "Invalid Averaging period(value)")]
         [InlineData("txtProgram_AvgInterval", "0a:10", "Not in the right formant")]

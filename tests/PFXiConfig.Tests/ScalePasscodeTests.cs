@@ -129,6 +129,9 @@ namespace PFXiConfig.Tests
                     serialBox.Text = "12345";
                     App.Click(form, "btmDiagnosticsScaleUnlock");
                     Assert.Equal("Serial number must be 6 numbers long", errors.GetError(serialBox));
+                    serialBox.Text = "10000a";
+                    App.Click(form, "btmDiagnosticsScaleUnlock");
+                    Assert.Equal("Serial number must be 6 numbers long", errors.GetError(serialBox));
                     serialBox.Text = "999999";
                     App.Click(form, "btmDiagnosticsScaleUnlock");
                     Ui.PumpUntil(() => errors.GetError(serialBox) == "Instruments doesn't exist");

@@ -111,6 +111,15 @@ namespace PFXiConfig.Tests
                     Assert.Equal(1L << 1, scales0 & (1L << 1));
                     Assert.Equal(0, scales0 & (1L << 24));
 
+                    // Set Current Scales needs a serial number in the box
+                    Parts.Get<TabControl>(form, "tbcUpgradeMain").SelectedTab = Parts.Get<TabPage>(form, "tpScales");
+                    TextBox serial = Parts.Get<TextBox>(form, "txtDiagnosticsUpgradeSerialNumber");
+                    serial.Text = "";
+                    App.Click(form, "btnDiagnosticsUpgradeSetCurrentScales");
+                    Ui.PumpUntil(() => Parts.Get<ErrorProvider>(form, "errorProvider1").GetError(serial) != "");
+                    Assert.Equal("Need a valid number", Parts.Get<ErrorProvider>(form, "errorProvider1").GetError(serial));
+                    serial.Text = "100001";
+
                     // The instrument now reports the new type
                     Parts.Get<TabControl>(form, "tbDiagnosticsMain").SelectedTab = Parts.Get<TabPage>(form, "tbReference");
                     App.Click(form, "btnDiagnosticsGetMeasurementData");
@@ -193,6 +202,14 @@ namespace PFXiConfig.Tests
                     ErrorProvider errors = Parts.Get<ErrorProvider>(form, "errorProvider1");
                     Ui.PumpUntil(() => errors.GetError(box) != "");
                     Assert.Equal(error, errors.GetError(box));
+
+                    // No wheel can be checked while no instrument is loaded
+                    App.Click(form, "btnDiagnosticsUpgradeWL");
+                    TextBox wheel = Parts.Get<TextBox>(form, "txtDiagnosticsUpgradeFilterWheel");
+                    wheel.Text = "2";
+                    Parts.Call(form, "txtDiagnosticsUpgradeFilterWheel_Leave", wheel, EventArgs.Empty);
+                    Ui.PumpUntil(() => errors.GetError(wheel) != "");
+                    Assert.Equal("No instrument loaded", errors.GetError(wheel));
                 }
             });
         }

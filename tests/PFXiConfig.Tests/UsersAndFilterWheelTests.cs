@@ -34,7 +34,12 @@ namespace PFXiConfig.Tests
 
                     SaveUser(form, "newadmin", "other", "other", "rbServiceAgent");
                     Assert.Equal("Save successful!", Parts.Get<Label>(form, "lblUserMessage").Text);
-                    Assert.Equal("other", Db.Scalar("SELECT \"Password\" FROM \"PFXi\".\"UserPassword\" WHERE \"Username\" = 'newadmin'"));
+                    // Only a salted hash of the password is stored, and it logs in
+                    Assert.DoesNotContain("other", (string)Db.Scalar("SELECT \"Password\" FROM \"PFXi\".\"UserPassword\" WHERE \"Username\" = 'newadmin'"));
+                    using (var login = new LoginForm())
+                    {
+                        Assert.Equal(DialogResult.OK, App.LogIn(login, "newadmin", "other"));
+                    }
                     Assert.Equal(1, Db.Scalar("SELECT \"Role\" FROM \"PFXi\".\"UserPassword\" WHERE \"Username\" = 'newadmin'"));
 
                     // Entering an existing user shows that user's role
@@ -191,6 +196,19 @@ namespace PFXiConfig.Tests
                     Ui.PumpUntil(() => errors.GetError(type) != "");
                     Assert.Equal("We are unable to produce Klett filte rwheels any more", errors.GetError(type));
                     Assert.Equal(0, Parts.Get<DataGridView>(form, "dataGridView1").Rows.Count);
+
+                    // A blank number is a new wheel: the Klett type shows its rows
+                    id.Text = "";
+                    type.SelectedIndex = type.FindStringExact("195");
+                    type.SelectedIndex = type.FindStringExact("195/Klett");
+                    Ui.PumpUntil(() => Parts.Get<DataGridView>(form, "dataGridView1").Rows.Count == 10);
+                    Assert.Equal("", errors.GetError(type));
+
+                    // Saving under a number that is not one asks for a number
+                    id.Text = "x1";
+                    App.Click(form, "btnSaveFilterWheel");
+                    Ui.PumpUntil(() => errors.GetError(id) != "");
+                    Assert.Equal("Need a valid number", errors.GetError(id));
                 }
             });
         }
