@@ -164,8 +164,7 @@ namespace PFXiConfig
                 using var _PortalDBContext = new Portal_dbContext();
 
                 // The first config with the entered type supplies both the LED profile and the
-                // optics id. A non-numeric entry makes int.Parse throw, and the catch ends the
-                // handler.
+                // optics id. A non-numeric entry makes int.Parse throw, and the catch reports it.
                 int intLedProfile = (await _PortalDBContext.InstrumentConfigs.Where(i => i.InstType == int.Parse((sender as TextBox).Text)).FirstOrDefaultAsync()).LedProfile;
                 int intOpticsId = (await _PortalDBContext.InstrumentConfigs.Where(i => i.InstType == int.Parse((sender as TextBox).Text)).FirstOrDefaultAsync()).OpticsId;
 
