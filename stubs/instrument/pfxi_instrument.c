@@ -31,7 +31,7 @@
  *     ERROR_IO_PENDING, ...).
  *   - Everything is little-endian, as on x86.
  *
- * Transport (see SendCommandAsync / CheckResponseAsync in src/Form1.2.cs):
+ * Transport (see SendCommandAsync / CheckResponseAsync in src/Form1.InstrumentCommands.cs):
  *   - A command is one 1024-byte PFX_USB_SETTINGS_PACKET (u16 wCommand,
  *     u16 wDataSize, data from offset 4), written as 16 output reports of
  *     65 bytes: byte 0 is the report ID, bytes 1..64 the next 64 bytes of
