@@ -1,15 +1,6 @@
-using System.Buffers;
-using System.Buffers.Binary;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
-using static System.Net.Mime.MediaTypeNames;
-using ClosedXML.Excel;
-using Microsoft.Win32;
-using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 using PFXiConfig.Data;
 using static PFXiConfig.Defines;
-using PFXiConfig;
 using PFXiConfig.Models;
 
 namespace PFXiConfig

@@ -1,15 +1,8 @@
-using DocumentFormat.OpenXml.Wordprocessing;
-using DocumentFormat.OpenXml.Spreadsheet;
-using Microsoft.EntityFrameworkCore.Migrations;
 using System;
-using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using PFXiConfig.Data;
 using Microsoft.EntityFrameworkCore;
-using PFXiConfig.Models;
-using System.Text.Json.Nodes;
-using System.Text.Json;
 
 namespace PFXiConfig
 {

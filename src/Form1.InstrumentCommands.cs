@@ -1,17 +1,6 @@
-using ClosedXML.Excel;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.Win32;
-using Microsoft.Win32.SafeHandles;
 using System;
 using System.Runtime.InteropServices;
-using System.ComponentModel.DataAnnotations;
-using System.Data;
-using System.Diagnostics;
-using System.Linq.Expressions;
-using System.Reflection;
 using MethodInvoker = System.Windows.Forms.MethodInvoker;
-using Microsoft.VisualBasic;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
 
 namespace PFXiConfig
 {

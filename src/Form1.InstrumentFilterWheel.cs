@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using PFXiConfig.Data;
-using PFXiConfig.Models;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,25 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing.Printing;
-using System.IO.Ports;
 using System.Linq;
-using System.Net.Http.Headers;
-using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.EntityFrameworkCore.ChangeTracking;
-using Microsoft.Reporting.WinForms;
 using PFXiConfig.Data;
 using PFXiConfig.Models;
-using static System.Net.Mime.MediaTypeNames;
-using static System.Resources.ResXFileRef;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.ListView;
-using System.Text.Json;
-
-
-
 
 namespace PFXiConfig
 {

@@ -1,10 +1,8 @@
-using System.Data;
 using Microsoft.EntityFrameworkCore;
 using PFXiConfig.Data;
 using PFXiConfig.Models;
 using System;
 using System.Reflection;
-using System.Text.Json;
 using System.Runtime.InteropServices;
 
 namespace PFXiConfig

@@ -2,13 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Microsoft.Win32.SafeHandles;
 using System.IO;
 using System.Data;
 using ClosedXML.Excel;
 using System.Reflection;
 using Microsoft.Reporting.WinForms;
-using PFXiConfig.Data;
 using System.Diagnostics;
 using System.Drawing;
 

@@ -1,21 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
-using System.IO.Ports;
 using System.Linq;
-using System.Resources;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Microsoft.EntityFrameworkCore;
-using ClosedXML.Excel;
 using PFXiConfig.Models;
 using PFXiConfig.Data;
-using Microsoft.Reporting.WinForms;
 using Spire.Pdf;
 using Spire.Pdf.Graphics;
-
-
 
 namespace PFXiConfig
 {

@@ -1,18 +1,10 @@
 using PFXiConfig.Data;
 using PFXiConfig.Models;
 using Microsoft.EntityFrameworkCore;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.ProgressBar;
-using Spire.Pdf;
-using System.Net.NetworkInformation;
-using ClosedXML.Excel;
-using Microsoft.Reporting.WinForms;
-using System.Security.Cryptography;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using System.Text.Json;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
 

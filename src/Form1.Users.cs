@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using PFXiConfig.Data;
 using PFXiConfig.Models;
 using System;
-using System.Data.Common;
 using System.Drawing;
 using System.Linq;
 using System.Security.Cryptography;

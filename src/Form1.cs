@@ -1,15 +1,9 @@
-using System.Collections.Concurrent;
 using System.Globalization;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using ClosedXML.Excel;
 using PFXiConfig.Data;
 using PFXiConfig.Models;
 using Microsoft.EntityFrameworkCore;
-using System.Text.Json;
 using System;
-using System.Xml.Linq;
 
 namespace PFXiConfig
 {

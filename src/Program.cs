@@ -1,4 +1,3 @@
-using PFXiConfig.Models;
 
 namespace PFXiConfig
 {
