@@ -192,7 +192,7 @@ namespace PFXiConfig
             txtDiagnosticsScalePasswordRandomNo = new System.Windows.Forms.TextBox();
             txtDiagnosticsScalePasswordScaleNumber = new System.Windows.Forms.TextBox();
             cmbDiagnosticsScalePasscodeScale = new System.Windows.Forms.ComboBox();
-            btmDiagnosticsScaleUnlock = new System.Windows.Forms.Button();
+            btnDiagnosticsScaleUnlock = new System.Windows.Forms.Button();
             txtDiagnosticsScalePasscodeCode = new System.Windows.Forms.TextBox();
             txtDiagnosticsScalePasswordPO = new System.Windows.Forms.TextBox();
             label37 = new System.Windows.Forms.Label();
@@ -2043,7 +2043,7 @@ namespace PFXiConfig
             txtDiagnosticsUpgradeSerialNumber.TextChanged += txtDiagnosticsUpgradeSerialNumber_TextChanged;
             txtDiagnosticsUpgradeSerialNumber.KeyDown += txtDiagnosticsUpgradeSerialNumber_KeyDown;
             txtDiagnosticsUpgradeSerialNumber.KeyPress += txtDiagnosticsUpgradeSerialNumber_KeyPress;
-            txtDiagnosticsUpgradeSerialNumber.Leave += txtDiagnosticUpgradeSerialNumber_Leave;
+            txtDiagnosticsUpgradeSerialNumber.Leave += txtDiagnosticsUpgradeSerialNumber_Leave;
             // 
             // tpWaveLengths
             // 
@@ -2248,7 +2248,7 @@ namespace PFXiConfig
             tbScalePassCode.Controls.Add(txtDiagnosticsScalePasswordRandomNo);
             tbScalePassCode.Controls.Add(txtDiagnosticsScalePasswordScaleNumber);
             tbScalePassCode.Controls.Add(cmbDiagnosticsScalePasscodeScale);
-            tbScalePassCode.Controls.Add(btmDiagnosticsScaleUnlock);
+            tbScalePassCode.Controls.Add(btnDiagnosticsScaleUnlock);
             tbScalePassCode.Controls.Add(txtDiagnosticsScalePasscodeCode);
             tbScalePassCode.Controls.Add(txtDiagnosticsScalePasswordPO);
             tbScalePassCode.Controls.Add(label37);
@@ -2310,15 +2310,15 @@ namespace PFXiConfig
             cmbDiagnosticsScalePasscodeScale.TabIndex = 10;
             cmbDiagnosticsScalePasscodeScale.SelectedIndexChanged += cmbDiagnosticsScalePasscodeScale_SelectedIndexChanged;
             // 
-            // btmDiagnosticsScaleUnlock
+            // btnDiagnosticsScaleUnlock
             // 
-            btmDiagnosticsScaleUnlock.Location = new System.Drawing.Point(300, 350);
-            btmDiagnosticsScaleUnlock.Name = "btmDiagnosticsScaleUnlock";
-            btmDiagnosticsScaleUnlock.Size = new System.Drawing.Size(303, 55);
-            btmDiagnosticsScaleUnlock.TabIndex = 9;
-            btmDiagnosticsScaleUnlock.Text = "Generate Unlock Code";
-            btmDiagnosticsScaleUnlock.UseVisualStyleBackColor = true;
-            btmDiagnosticsScaleUnlock.Click += btnDiagnosticsScalePasswordGenerate_Click;
+            btnDiagnosticsScaleUnlock.Location = new System.Drawing.Point(300, 350);
+            btnDiagnosticsScaleUnlock.Name = "btnDiagnosticsScaleUnlock";
+            btnDiagnosticsScaleUnlock.Size = new System.Drawing.Size(303, 55);
+            btnDiagnosticsScaleUnlock.TabIndex = 9;
+            btnDiagnosticsScaleUnlock.Text = "Generate Unlock Code";
+            btnDiagnosticsScaleUnlock.UseVisualStyleBackColor = true;
+            btnDiagnosticsScaleUnlock.Click += btnDiagnosticsScalePasswordGenerate_Click;
             // 
             // txtDiagnosticsScalePasscodeCode
             // 
@@ -2507,7 +2507,7 @@ namespace PFXiConfig
             txtConfirmPassword.PasswordChar = '֎';
             txtConfirmPassword.Size = new System.Drawing.Size(330, 39);
             txtConfirmPassword.TabIndex = 8;
-            txtConfirmPassword.TextChanged += txtConfirmPassord_TextChanged;
+            txtConfirmPassword.TextChanged += txtConfirmPassword_TextChanged;
             // 
             // btnUserSave
             // 
@@ -2517,7 +2517,7 @@ namespace PFXiConfig
             btnUserSave.TabIndex = 7;
             btnUserSave.Text = "Save User";
             btnUserSave.UseVisualStyleBackColor = true;
-            btnUserSave.Click += btSaveUser_Clickasync;
+            btnUserSave.Click += btnUserSave_Click;
             // 
             // txtPassword
             // 
@@ -3130,7 +3130,7 @@ namespace PFXiConfig
         private System.Windows.Forms.TextBox txtDiagnosticsScalePasswordRandomNo;
         private System.Windows.Forms.TextBox txtDiagnosticsScalePasswordScaleNumber;
         private System.Windows.Forms.ComboBox cmbDiagnosticsScalePasscodeScale;
-        private System.Windows.Forms.Button btmDiagnosticsScaleUnlock;
+        private System.Windows.Forms.Button btnDiagnosticsScaleUnlock;
         private System.Windows.Forms.TextBox txtDiagnosticsScalePasscodeCode;
         private System.Windows.Forms.TextBox txtDiagnosticsScalePasswordPO;
         private System.Windows.Forms.Label label37;

@@ -20,12 +20,12 @@ namespace PFXiConfig
 
             // Expects a type row for intInstrumentType, since its ColourScales is used without a
             // null check.
-            var e = await _PortalDBContext.InstrumentTypes
+            var instrumentType = await _PortalDBContext.InstrumentTypes
                         .Where(e => e.RemoteId == intInstrumentType)
                         .Select(e => new { e.ColourScales, e.Description })
                         .FirstOrDefaultAsync();
 
-            var carColourScales = e.ColourScales.ToLower().ToCharArray();
+            var carColourScales = instrumentType.ColourScales.ToLower().ToCharArray();
 
             // Clearing first keeps each item's index equal to the loop index used by
             // SetItemCheckState.
@@ -61,7 +61,7 @@ namespace PFXiConfig
             if (SerialNumber != null)
             {
                 using var _PortalDBContext = new Portal_dbContext();
-                var RemoteInstrumentConfig = await _PortalDBContext.InstrumentConfigs.Where(e => (int)e.SerialNo == SerialNumber).FirstOrDefaultAsync();
+                var RemoteInstrumentConfig = await _PortalDBContext.InstrumentConfigs.Where(e => e.SerialNo == SerialNumber).FirstOrDefaultAsync();
 
                 if (RemoteInstrumentConfig != null)
                 {
@@ -120,21 +120,20 @@ namespace PFXiConfig
 
             using var _PortalDBContext = new Portal_dbContext();
 
-            var e = await _PortalDBContext.InstrumentTypes
+            var instrumentType = await _PortalDBContext.InstrumentTypes
                     .Where(e => e.RemoteId == instConfig.InstType)
                                 .Select(e => new { e.StockCode, e.Description })
                                 .FirstOrDefaultAsync();
 
-            this.txtStockCode.Text = e.StockCode;
+            this.txtStockCode.Text = instrumentType.StockCode;
 
             this.cbxDemoModel.Checked = instConfig.DemoInst;
             this.cbxHeaterFitted.Checked = instConfig.HeaterFitted;
 
-            string strF = $"{MAC_Company_No}{MAC802DOT3((ulong)instConfig.Macaddress)}";
-            this.txtMAC.Text = strF;
+            this.txtMAC.Text = $"{MAC_Company_No}{MAC802DOT3((ulong)instConfig.Macaddress)}";
             // FindString matches a prefix without regard to case and returns -1 when nothing
             // matches, which clears the selection.
-            this.cmbInstrumentType.SelectedIndex = this.cmbInstrumentType.FindString(e.Description);
+            this.cmbInstrumentType.SelectedIndex = this.cmbInstrumentType.FindString(instrumentType.Description);
         }
     }
 }

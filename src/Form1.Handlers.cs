@@ -107,7 +107,7 @@ namespace PFXiConfig
             }
         }
 
-        private void txtConfirmPassord_TextChanged(object sender, EventArgs e)
+        private void txtConfirmPassword_TextChanged(object sender, EventArgs e)
         {
             errorProvider1.SetError(txtConfirmPassword, "");
             if (txtConfirmPassword.Text != "")
@@ -317,9 +317,9 @@ namespace PFXiConfig
             try
             {
                 // Each part counts only when the instrument answered that command.
-                blnSuccess = await SetInstrumentFactorySettings() && strLastCommandSent == -1
-                    && await SetInstrumentUserSettings() && strLastCommandSent == -1
-                    && await SetTimeDate() && strLastCommandSent == -1;
+                blnSuccess = await SetInstrumentFactorySettings() && intLastCommandSent == -1
+                    && await SetInstrumentUserSettings() && intLastCommandSent == -1
+                    && await SetTimeDate() && intLastCommandSent == -1;
                 if (blnSuccess)
                 {
                     await getEEPROMDataFromInstrument();
@@ -392,7 +392,7 @@ namespace PFXiConfig
             bool blnSuccess = false;
             if (await SendCommandAsync(sUsbCmd, HIDDeviceData.Device[HIDDeviceData.iDevice]))
             {
-                blnSuccess = await CheckResponseAsync(HIDDeviceData.Device[HIDDeviceData.iDevice]) && strLastCommandSent == -1;
+                blnSuccess = await CheckResponseAsync(HIDDeviceData.Device[HIDDeviceData.iDevice]) && intLastCommandSent == -1;
             }
             DisableDiagnostics(false);
             return blnSuccess;
@@ -552,7 +552,7 @@ namespace PFXiConfig
         }
 
         // Leaving the box loads a serial typed since the last load, and keeps the choices made for the loaded one.
-        private async void txtDiagnosticUpgradeSerialNumber_Leave(object sender, EventArgs e)
+        private async void txtDiagnosticsUpgradeSerialNumber_Leave(object sender, EventArgs e)
         {
             if (txtDiagnosticsUpgradeSerialNumber.Modified)
             {
@@ -691,8 +691,8 @@ namespace PFXiConfig
             UpgradeFileModel upgrade = new UpgradeFileModel();
             upgrade.uiSerialNo = int.Parse(txtDiagnosticsUpgradeSerialNumber.Text.Trim());
             upgrade.FilterWheel = intUpgradeFilterWheel.ToString();
-            upgrade.waCentreWavelengths = new ushort[DIGCF_DEVICEINTERFACE];
-            for (int i = 0; i < dgvDiagnosticsFilterwheel.Rows.Count && i < DIGCF_DEVICEINTERFACE; i++)
+            upgrade.waCentreWavelengths = new ushort[16];
+            for (int i = 0; i < dgvDiagnosticsFilterwheel.Rows.Count && i < 16; i++)
             {
                 upgrade.waCentreWavelengths[i] = (ushort)(double.Parse(dgvDiagnosticsFilterwheel.Rows[i].Cells[1].Value.ToString()) * 10);
             }
@@ -790,8 +790,8 @@ namespace PFXiConfig
             sFact.ucDemoModel = Convert.ToByte(upgrade.ucDemoModel);
             sFact.ucHeaterFitted = Convert.ToByte(upgrade.ucHeaterFitted);
             sFact.sScalesUnlock = new SCALES_LOCK_STAT { uiLock = upgrade.sScalesUnlock };
-            sFact.ucaSelectedScalesIndex = new byte[PFX_CMD_SET_FW_TEST];
-            for (int i = 0; i < chlbDiagnosticsUpgradeScales.Items.Count && i < PFX_CMD_SET_FW_TEST; i++)
+            sFact.ucaSelectedScalesIndex = new byte[64];
+            for (int i = 0; i < chlbDiagnosticsUpgradeScales.Items.Count && i < 64; i++)
             {
                 sFact.ucaSelectedScalesIndex[i] = Convert.ToByte(chlbDiagnosticsUpgradeScales.GetItemCheckState(i) == CheckState.Checked);
             }

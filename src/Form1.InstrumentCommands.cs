@@ -22,9 +22,9 @@ namespace PFXiConfig
 
             sUser.ucKeypadBeep = 1;
 
-            // There is one flag byte per slot, PFX_CMD_SET_FW_TEST slots in all. Slots past the
-            // end of the scale list are sent as 0, and so are Indeterminate items.
-            sUser.ucaEnabledScalesIndex = new byte[PFX_CMD_SET_FW_TEST];
+            // There is one flag byte per slot, 64 slots in all. Slots past the end of the scale
+            // list are sent as 0, and so are Indeterminate items.
+            sUser.ucaEnabledScalesIndex = new byte[64];
             for (int i = 0; i < sUser.ucaEnabledScalesIndex.Length; ++i)
             {
                 if (i < chlbScales.Items.Count)
@@ -102,7 +102,7 @@ namespace PFXiConfig
                 blnSuccess = await CheckResponseAsync(HIDDeviceData.Device[HIDDeviceData.iDevice]);
             }
 
-            return await Task.FromResult(blnSuccess);
+            return blnSuccess;
         }
 
         /// <summary>
@@ -113,9 +113,7 @@ namespace PFXiConfig
         {
             PFX_USB_SETTINGS_PACKET sUsbCmd = new PFX_USB_SETTINGS_PACKET();
             FACTORY_EEPROM sFact = new FACTORY_EEPROM();
-            SCALES_LOCK_STAT sScalLock = new SCALES_LOCK_STAT() { };
-
-            sFact.sScalesUnlock = sScalLock;
+            sFact.sScalesUnlock = new SCALES_LOCK_STAT();
 
             sUsbCmd.wCommand = PFX_CMD_SET_FACTORY_EEPROM;
             sUsbCmd.wDataSize = (ushort)Marshal.SizeOf(typeof(FACTORY_EEPROM));
@@ -139,14 +137,13 @@ namespace PFXiConfig
                 sFact.ucaMACAddress[i] = (byte)Convert.ToInt32(substrings[i], 16);
             }
 
-            sFact.ucHeaterFitted = Convert.ToByte(cbxHeaterFitted.Checked); ;
+            sFact.ucHeaterFitted = Convert.ToByte(cbxHeaterFitted.Checked);
 
-            sFact.waCentreWavelengths = new ushort[DIGCF_DEVICEINTERFACE];
+            sFact.waCentreWavelengths = new ushort[16];
             for (int i = 0; i < dgvFilterWheel.Rows.Count; ++i)
             {
                 // Wavelengths are stored in tenths, truncated to ushort, so 520.56 becomes 5205.
-                // The grid may not have more rows than DIGCF_DEVICEINTERFACE, and an empty cell
-                // throws.
+                // The grid may not have more rows than 16, and an empty cell throws.
                 sFact.waCentreWavelengths[i] =
                     (ushort)(double.Parse(dgvFilterWheel.Rows[i].Cells[1].Value.ToString()) * 10);
             }
@@ -165,7 +162,7 @@ namespace PFXiConfig
                                 == CheckState.Checked) ? 1 << (i % 32) : 0);
             }
 
-            sFact.ucaSelectedScalesIndex = new byte[PFX_CMD_SET_FW_TEST];
+            sFact.ucaSelectedScalesIndex = new byte[64];
             for (int i = 0; i < sFact.ucaSelectedScalesIndex.Length; ++i)
             {
                 if (i < chlbScales.Items.Count)
@@ -190,7 +187,7 @@ namespace PFXiConfig
             {
                 blnSuccess = await CheckResponseAsync(HIDDeviceData.Device[HIDDeviceData.iDevice]);
             }
-            return await Task.FromResult(blnSuccess);
+            return blnSuccess;
         }
 
         /// <summary>
@@ -207,7 +204,7 @@ namespace PFXiConfig
             {
                 DisableDiagnostics(false);
                 errorProvider1.SetError(btn, "Timmed out");
-                return await Task.FromResult(false);
+                return false;
             }
 
             PFX_USB_SETTINGS_PACKET sUsbCmd = new PFX_USB_SETTINGS_PACKET();
@@ -225,7 +222,7 @@ namespace PFXiConfig
             }
 
             DisableDiagnostics(false);
-            return await Task.FromResult(blnSuccess);
+            return blnSuccess;
         }
 
         /// <summary>
@@ -245,7 +242,7 @@ namespace PFXiConfig
                 Application.DoEvents();
 
                 DisableDiagnostics(false);
-                return await Task.FromResult(false);
+                return false;
             }
 
             // blCritical stays set from the request until the response has been read, and it is
@@ -264,7 +261,7 @@ namespace PFXiConfig
 
             blCritical = false;
             DisableDiagnostics(false);
-            return await Task.FromResult(blnSuccess);
+            return blnSuccess;
         }
 
         /// <summary>
@@ -286,13 +283,13 @@ namespace PFXiConfig
             watch.Stop();
 
             if (!blnCorrectCommandRecieved)
-                return await Task.FromResult(false);
+                return false;
 
             // After the acknowledgement, this waits intStatusPeriod milliseconds more before the
             // caller sends its next command.
             await Task.Delay(intStatusPeriod);
 
-            return await Task.FromResult(true);
+            return true;
         }
 
         private UInt32 CalcChecksum(byte[] packetArray, UInt32 Size)
@@ -338,7 +335,7 @@ namespace PFXiConfig
             byte[] byColBuffer = StructureToByteArray(sCmd);
             // Recorded so that only a response carrying this same command sets
             // blnCorrectCommandRecieved in CheckResponseAsync.
-            strLastCommandSent = sCmd.wCommand;
+            intLastCommandSent = sCmd.wCommand;
 
             if (byColBuffer.Length == 0)
                 return Task.FromResult(false);
@@ -350,13 +347,13 @@ namespace PFXiConfig
                 int x = 0;
                 byte[] byChunk = new byte[0];
 
-                // The packet goes out as DIGCF_DEVICEINTERFACE reports of PFX_CMD_SET_FW_TEST
-                // bytes each. The serialized packet must hold at least their product, or
-                // Array.Copy throws and the catch below returns false.
-                for (int n = 0; n < DIGCF_DEVICEINTERFACE; n++)
+                // The packet goes out as 16 reports of 64 bytes each. The serialized packet must
+                // hold at least their product, or Array.Copy throws and the catch below returns
+                // false.
+                for (int n = 0; n < 16; n++)
                 {
-                    byChunk = new byte[PFX_CMD_SET_FW_TEST];
-                    Array.Copy(byColBuffer, x, byChunk, 0, PFX_CMD_SET_FW_TEST);
+                    byChunk = new byte[64];
+                    Array.Copy(byColBuffer, x, byChunk, 0, 64);
                     byte[] inData_out = new byte[byChunk.Length + 1];
                     inData_out[0] = 0x12; // Report ID
                     for (int i = 0; i < byChunk.Length; i++)
@@ -369,7 +366,7 @@ namespace PFXiConfig
                         Marshal.GetLastWin32Error();
                         return Task.FromResult(false);
                     }
-                    x += PFX_CMD_SET_FW_TEST;
+                    x += 64;
                 }
             }
             catch
@@ -383,7 +380,7 @@ namespace PFXiConfig
                 //// status messages causing an error to be logged 
                 //// and status updated unnecessarily
                 ////************************************************
-                strLastCommandSent = -1;
+                intLastCommandSent = -1;
                 return Task.FromResult(false);
             }
 
@@ -402,7 +399,7 @@ namespace PFXiConfig
 
             try
             {
-                for (int ChunkNum = 0; ChunkNum < DIGCF_DEVICEINTERFACE; ChunkNum++)
+                for (int ChunkNum = 0; ChunkNum < 16; ChunkNum++)
                 {
                     SECURITY_ATTRIBUTES mySecurityAttributes = new SECURITY_ATTRIBUTES();
                     NativeOverlapped myHidOverlapped = new NativeOverlapped();
@@ -475,11 +472,11 @@ namespace PFXiConfig
 
                     if (byReport.Length > 0)
                     {
-                        byte[] chunk = new byte[PFX_CMD_SET_FW_TEST];
+                        byte[] chunk = new byte[64];
 
                         // Byte 0 of each input report is the report ID, so the payload starts at
                         // offset 1.
-                        Array.Copy(byReport, 1, chunk, 0, PFX_CMD_SET_FW_TEST);
+                        Array.Copy(byReport, 1, chunk, 0, 64);
 
                         // Chunks are appended in arrival order with no placeholder. Any chunk read
                         // after a missing one sits earlier in arrReport than its position in the
@@ -502,15 +499,15 @@ namespace PFXiConfig
             if (arrReport.Length > 0)
             {
                 PFX_RESPONSE_PACKET sResp = (PFX_RESPONSE_PACKET)ByteArrayToStructure(arrReport, new PFX_RESPONSE_PACKET());
-                // HandleResponse has to run before strLastCommandSent is reset below. It repeats
-                // the same match against strLastCommandSent and would drop the response once that
+                // HandleResponse has to run before intLastCommandSent is reset below. It repeats
+                // the same match against intLastCommandSent and would drop the response once that
                 // holds -1. Being async void, only its part up to the first await runs before the
                 // next line.
                 HandleResponse(sResp);
-                if (strLastCommandSent == sResp.wCommand)
+                if (intLastCommandSent == sResp.wCommand)
                 {
                     blnCorrectCommandRecieved = true;
-                    strLastCommandSent = -1;
+                    intLastCommandSent = -1;
                 }
             }
             // This returns true whenever no exception escaped, even when no report was read.
@@ -547,7 +544,7 @@ namespace PFXiConfig
         {
             // Responses to any other command, including ones the device sends unasked, are dropped
             // here.
-            if (sResp.wCommand != strLastCommandSent)
+            if (sResp.wCommand != intLastCommandSent)
                 return;
 
             switch (sResp.wCommand)

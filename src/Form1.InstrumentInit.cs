@@ -92,7 +92,7 @@ namespace PFXiConfig
                 ScaleIni = instType.ColourScales.ToLower().ToCharArray();
             }
 
-            // выставляем состояния, чекбоксы
+            // set the check box states
             blnIgnoreCustomeScales = true;
             chlbScales.Items.Clear();
 
@@ -109,12 +109,12 @@ namespace PFXiConfig
                 }
                 else if (ScaleIni[i] == 'b')
                 {
-                    chlbScales.SetItemCheckState(i, CheckState.Indeterminate); // серое квадратное
+                    chlbScales.SetItemCheckState(i, CheckState.Indeterminate); // grey box
                 }
                 else
                 {
                     chlbScales.SetItemChecked(i, false);
-                    chlbScales.SetItemCheckState(i, CheckState.Unchecked);      // пустое квадратное
+                    chlbScales.SetItemCheckState(i, CheckState.Unchecked);      // empty box
                 }
             }
 

@@ -131,7 +131,7 @@ namespace PFXiConfig
                 cmbFilterWheelType.SelectedIndex = cmbFilterWheelType.FindString(wheelType);
                 // Called directly because setting SelectedIndex to the value it already has raises
                 // no change event.
-                cmbFilterWheelType_SelectedIndexChangedAsync(Type.Missing, new EventArgs());
+                cmbFilterWheelType_SelectedIndexChangedAsync(this, EventArgs.Empty);
 
                 // Filter values are expected to be the properties from the third one onward, in
                 // order, and one grid row is filled per filter.

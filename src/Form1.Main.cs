@@ -15,7 +15,7 @@ namespace PFXiConfig
         private IntPtr hardwareDeviceInfo = IntPtr.Zero;
         private int intStatusPeriod = 1000;
         private int intUpgradeFilterWheel = -1;
-        private int strLastCommandSent = -1;
+        private int intLastCommandSent = -1;
         private bool blnStatus = true;
         private bool blCritical;
         private bool blnCorrectCommandRecieved;

@@ -28,8 +28,8 @@ namespace PFXiConfig
             strSerialNumber = txtDiagnosticsScalePasswordSerialNo.Text.Trim();
             // if instrument doesn't exist then show error message
             using var context = new Portal_dbContext();
-            var _InstrumentConfig = await context.InstrumentConfigs.Where(e => e.SerialNo == intSerialNumber).FirstOrDefaultAsync();
-            if (_InstrumentConfig == null)
+            var instrumentConfig = await context.InstrumentConfigs.Where(e => e.SerialNo == intSerialNumber).FirstOrDefaultAsync();
+            if (instrumentConfig == null)
             {
                 errorProvider1.SetError(txtDiagnosticsScalePasswordSerialNo, "Instruments doesn't exist");
                 return;
@@ -67,7 +67,7 @@ namespace PFXiConfig
             string strCoded = randomString + new string(coded);
             txtDiagnosticsScalePasscodeCode.Text = strCoded;
 
-            if (_InstrumentConfig.Scales0 == 0 && _InstrumentConfig.Scales1 == 0)
+            if (instrumentConfig.Scales0 == 0 && instrumentConfig.Scales1 == 0)
             {
                 //already unlocked full functionality of scale
             }
@@ -75,7 +75,7 @@ namespace PFXiConfig
             {
                 // One bit per scale position; the list leaves out the type's unsupported scales,
                 // so each item is looked up by its own position.
-                char[] scaleValues = LoadScaleArray((uint)_InstrumentConfig.Scales0, (uint)_InstrumentConfig.Scales1, await context.Scales.CountAsync());
+                char[] scaleValues = LoadScaleArray((uint)instrumentConfig.Scales0, (uint)instrumentConfig.Scales1, await context.Scales.CountAsync());
 
                 List<SelectedScales> selectedScales = new List<SelectedScales>();
                 bool unlocked = false;
@@ -108,10 +108,10 @@ namespace PFXiConfig
 
                 if (!unlocked)
                 {
-                    _InstrumentConfig.Scales0 = scales.Item1;
-                    _InstrumentConfig.Scales1 = scales.Item2;
+                    instrumentConfig.Scales0 = scales.command0;
+                    instrumentConfig.Scales1 = scales.command1;
 
-                    context.InstrumentConfigs.Update(_InstrumentConfig);
+                    context.InstrumentConfigs.Update(instrumentConfig);
                     Upgrade newupgrade = new Upgrade();
                     newupgrade.GeneratedBy = Program._User.Username;
                     newupgrade.Passcode = strCoded;

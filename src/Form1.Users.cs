@@ -11,26 +11,26 @@ namespace PFXiConfig
 {
     public partial class Form1 : Form
     {
-        private async void btSaveUser_Clickasync(object sender, EventArgs e)
+        private async void btnUserSave_Click(object sender, EventArgs e)
         {
             //check input is right
-            bool isValid = false;
+            bool isError = false;
             if (txtUsername.Text.Trim() == "")
             {
                 errorProvider1.SetError(txtUsername, "Need a username");
-                isValid = true;
+                isError = true;
             }
             if (txtPassword.Text.Trim() == "")
             {
                 errorProvider1.SetError(txtPassword, "Need a Password");
-                isValid = true;
+                isError = true;
             }
             if (txtPassword.Text.Trim() != txtConfirmPassword.Text.Trim())
             {
                 errorProvider1.SetError(txtConfirmPassword, "Password mismatch");
-                isValid = true;
+                isError = true;
             }
-            if (isValid == true)
+            if (isError == true)
             {
                 return;
             }
@@ -49,11 +49,11 @@ namespace PFXiConfig
 
             //save by profile
             userModel.Password = HashPassword(txtPassword.Text.Trim());
-            userModel.Role = -1; // blank
-            if (rbUser.Checked == true) userModel.Role = 0;
-            if (rbServiceAgent.Checked == true) userModel.Role = 1;
-            if (rbTelrilixUser.Checked == true) userModel.Role = 2;
-            if (rbTelrilixManufacture.Checked == true) userModel.Role = 3;
+            userModel.Role = (int)Roles.Unathorised; // blank
+            if (rbUser.Checked == true) userModel.Role = (int)Roles.User;
+            if (rbServiceAgent.Checked == true) userModel.Role = (int)Roles.ServiceAgent;
+            if (rbTelrilixUser.Checked == true) userModel.Role = (int)Roles.TelrilixUser;
+            if (rbTelrilixManufacture.Checked == true) userModel.Role = (int)Roles.TintManufacture;
             if (rbAdministrator.Checked == true) userModel.Role = (int)Roles.Administrator;
 
             if (boNewAccount == true)

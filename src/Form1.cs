@@ -61,8 +61,8 @@ namespace PFXiConfig
                 errorProvider1.SetError(txtProgram_AvgInterval, "Not in the right formant");
                 blError = true;
             }
-            // Hours may go up to and including PFX_CMD_SET_LAMPON; minutes up to 59.
-            if ((iHour > PFX_CMD_SET_LAMPON) || (iMin > 59))
+            // Hours may go up to and including 60; minutes up to 59.
+            if ((iHour > 60) || (iMin > 59))
             {
                 errorProvider1.SetError(txtProgram_AvgInterval, "Invalid Averaging period(value)");
                 blError = true;
@@ -91,9 +91,9 @@ namespace PFXiConfig
             _InstrumentConfig.AveragingMethod = cmbProgram_AveragringMethod.SelectedIndex;
             _InstrumentConfig.LoggingEnabled = chbProgram_MeasurementLogging.Checked;
             _InstrumentConfig.LoggingTarget = cmbProgram_LogTo.SelectedIndex;
-            // Stored as one count: hours times PFX_CMD_SET_LAMPON plus minutes, the same factor
-            // used to split it again when the form is filled.
-            _InstrumentConfig.AveragingPeriod = (iHour*PFX_CMD_SET_LAMPON)+ iMin;
+            // Stored as one count: hours times 60 plus minutes, the same factor used to split it
+            // again when the form is filled.
+            _InstrumentConfig.AveragingPeriod = (iHour*60)+ iMin;
             // A fresh context is used per save. Update marks every column of _InstrumentConfig as
             // modified, so the whole row is written. SaveChangesAsync returns the number of rows
             // written, and 0 is reported as failure.
@@ -305,10 +305,10 @@ namespace PFXiConfig
                     chkAutoGain.Checked = false;
                 }
 
-                // With K = PFX_CMD_SET_LAMPON, a stored value S shows as S / K and S % K, the split
-                // that SaveInstrumentConfigAsync and LoadProgramForm use.
-                string strHour = (instConfig.AveragingPeriod / PFX_CMD_SET_LAMPON).ToString();
-                string strMin = (instConfig.AveragingPeriod % PFX_CMD_SET_LAMPON).ToString();
+                // A stored value S shows as S / 60 and S % 60, the split that
+                // SaveInstrumentConfigAsync and LoadProgramForm use.
+                string strHour = (instConfig.AveragingPeriod / 60).ToString();
+                string strMin = (instConfig.AveragingPeriod % 60).ToString();
 
                 // Both parts are padded to two digits because SaveInstrumentConfigAsync reads
                 // hours from positions 0-1 and minutes from 3-4. An hours value of 100 or more
@@ -355,7 +355,6 @@ namespace PFXiConfig
         //Converts the low three bytes of an int to MAC802.3-format
         public string MAC802DOT3(ulong macAddress)
         {
-            var bytes = BitConverter.GetBytes(macAddress);
             // GetBytes puts the low byte first on a little-endian machine, and the reverse puts
             // the high byte first. The joined text is then 23 chars, and [15..] keeps the last 8,
             // which are the low three bytes. For 0x123456 the joined text is
@@ -480,8 +479,7 @@ namespace PFXiConfig
             txtProgram_Description.Text = _InstrumentConfig.Description;
             chkProgram_HeaterFitted.Checked = _InstrumentConfig.HeaterFitted;
            
-            string strMAC = $"{MAC_Company_No}{MAC802DOT3((ulong)_InstrumentConfig.Macaddress)}";
-            txtProgram_MAC.Text = strMAC;
+            txtProgram_MAC.Text = $"{MAC_Company_No}{MAC802DOT3((ulong)_InstrumentConfig.Macaddress)}";
             txtProgrom_FilterWheel.Text = _InstrumentConfig.FilterWheel.ToString();
 
             lbProgram_Scales.Items.Clear();
@@ -531,14 +529,14 @@ namespace PFXiConfig
             {
                 cmbProgram_AveragringMethod.SelectedIndex = (int)_InstrumentConfig.AveragingMethod;
             }
-            // Shows hours as AveragingPeriod / PFX_CMD_SET_LAMPON and minutes as the remainder,
+            // Shows hours as AveragingPeriod / 60 and minutes as the remainder,
             // each as two digits, the positions SaveInstrumentConfigAsync reads.
             if(_InstrumentConfig.AveragingPeriod != null)
             {
                 // We store this in hours min seconds, here as total just to work with the fom
                 //The arduino does the calc
-                txtProgram_AvgInterval.Text =((int)(_InstrumentConfig.AveragingPeriod/ PFX_CMD_SET_LAMPON)).ToString("00") + ":" +
-                    ((int)(_InstrumentConfig.AveragingPeriod% PFX_CMD_SET_LAMPON)).ToString("00");
+                txtProgram_AvgInterval.Text =((int)(_InstrumentConfig.AveragingPeriod/ 60)).ToString("00") + ":" +
+                    ((int)(_InstrumentConfig.AveragingPeriod% 60)).ToString("00");
             }
             chbProgram_MeasurementLogging.Checked = _InstrumentConfig.LoggingEnabled;
             if(_InstrumentConfig.LoggingTarget !=null)
@@ -719,8 +717,8 @@ namespace PFXiConfig
             char[] arryNewScalesBinary = strNewScalesBinary.ToCharArray();
             Array.Reverse(arryNewScalesBinary);
             strNewScalesBinary = new string(arryNewScalesBinary);
-            string strSplit0 = (string)(strNewScalesBinary.Substring(strNewScalesBinary.Length - 32, 32));                    
-            string strSplit1 = (string)(strNewScalesBinary.Substring(0, strNewScalesBinary.Length - 32));
+            string strSplit0 = strNewScalesBinary.Substring(strNewScalesBinary.Length - 32, 32);                    
+            string strSplit1 = strNewScalesBinary.Substring(0, strNewScalesBinary.Length - 32);
             uint iScale0 = Convert.ToUInt32(strSplit0, 2);
             uint iScale1 = Convert.ToUInt32(strSplit1, 2);
             return (iScale0, iScale1);
@@ -851,7 +849,7 @@ namespace PFXiConfig
             {
                 HID_Device[iHIDD].Manufacturer = Marshal.PtrToStringAuto(Buffer);
             }
-            if ((HidD_GetProductString(HID_Device[iHIDD].Pointer, Buffer, (uint)(126))))
+            if ((HidD_GetProductString(HID_Device[iHIDD].Pointer, Buffer, 126)))
             {
                 HID_Device[iHIDD].Product = Marshal.PtrToStringAuto(Buffer);
             }
@@ -863,7 +861,7 @@ namespace PFXiConfig
             Marshal.FreeHGlobal(Buffer);
         }
 
-        private async Task<Task> GetStatusAsync()
+        private async Task GetStatusAsync()
         {
             // blnStatus is cleared by DisableProgram and DisableDiagnostics, which pauses polling
             // while their controls are disabled.
@@ -875,7 +873,7 @@ namespace PFXiConfig
                 tmrStatus.Change(Timeout.Infinite, Timeout.Infinite);
                 PFX_USB_SETTINGS_PACKET request = new PFX_USB_SETTINGS_PACKET
                 {
-                    wCommand = 3,
+                    wCommand = PFX_CMD_GET_STATUS,
                     wDataSize = 0
                 };
                 if (await SendCommandAsync(request, HIDDeviceData.Device[HIDDeviceData.iDevice]))
@@ -884,7 +882,6 @@ namespace PFXiConfig
                 }
                 tmrStatus.Change(intStatusPeriod, intStatusPeriod);
             }
-            return Task.CompletedTask;
         }
 
         private async Task<bool> SetTimeDate()
@@ -911,7 +908,7 @@ namespace PFXiConfig
             {
                 blnSuccess = await CheckResponseAsync(HIDDeviceData.Device[HIDDeviceData.iDevice]);
             }
-            return await Task.FromResult(blnSuccess);
+            return blnSuccess;
         }
 
         #endregion Device Detection

@@ -51,7 +51,7 @@ namespace PFXiConfig.Tests
                     scale.SelectedValue = 20;
                     Assert.Equal("020", Parts.Get<TextBox>(form, "txtDiagnosticsScalePasswordScaleNumber").Text);
 
-                    App.Click(form, "btmDiagnosticsScaleUnlock");
+                    App.Click(form, "btnDiagnosticsScaleUnlock");
                     ErrorProvider errors = Parts.Get<ErrorProvider>(form, "errorProvider1");
                     TextBox po = Parts.Get<TextBox>(form, "txtDiagnosticsScalePasswordPO");
                     Ui.PumpUntil(() => errors.GetError(po) != "");
@@ -62,7 +62,7 @@ namespace PFXiConfig.Tests
                     string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
                     int printed = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
                     Ui.AnswerNextDialog(Dialogs.Print, form);
-                    App.Click(form, "btmDiagnosticsScaleUnlock");
+                    App.Click(form, "btnDiagnosticsScaleUnlock");
                     TextBox code = Parts.Get<TextBox>(form, "txtDiagnosticsScalePasscodeCode");
                     Ui.PumpUntil(() => Db.Scalar("SELECT count(*) FROM \"PFXi\".\"Upgrades\"").Equals(1L));
                     string random = Parts.Get<TextBox>(form, "txtDiagnosticsScalePasswordRandomNo").Text;
@@ -91,7 +91,7 @@ namespace PFXiConfig.Tests
                     // Scale 33 is unlocked already (Scales0 = 480: scales 5 to 8; Scales1 = 2: scale 33)
                     scale.SelectedValue = 33;
                     Ui.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.Cancel, form);
-                    App.Click(form, "btmDiagnosticsScaleUnlock");
+                    App.Click(form, "btnDiagnosticsScaleUnlock");
                     Label message = Parts.Get<Label>(form, "lblDiagnosticsScalePasscodeMessage");
                     Ui.PumpUntil(() => message.Text != "");
                     Assert.Equal("This scale is already unlocked - Generating a new code", message.Text);
@@ -101,7 +101,7 @@ namespace PFXiConfig.Tests
                     scale.SelectedValue = 20;
                     Parts.Get<TextBox>(form, "txtDiagnosticsScalePasswordPO").Text = "PO-2";
                     Ui.AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.Cancel, form);
-                    App.Click(form, "btmDiagnosticsScaleUnlock");
+                    App.Click(form, "btnDiagnosticsScaleUnlock");
                     Ui.PumpUntil(() => message.Text == "Code generated successfully");
                     Ui.PumpUntil(() => Db.Scalar("SELECT count(*) FROM \"PFXi\".\"Upgrades\"").Equals(1L));
                     Assert.Equal(480L | 1L << 20, Db.Scalar("SELECT \"Scales0\" FROM \"PFXi\".\"InstrumentConfig\" WHERE \"SerialNo\" = 100002"));
@@ -127,13 +127,13 @@ namespace PFXiConfig.Tests
 
                     // Generating needs a six-digit serial of an instrument that exists
                     serialBox.Text = "12345";
-                    App.Click(form, "btmDiagnosticsScaleUnlock");
+                    App.Click(form, "btnDiagnosticsScaleUnlock");
                     Assert.Equal("Serial number must be 6 numbers long", errors.GetError(serialBox));
                     serialBox.Text = "10000a";
-                    App.Click(form, "btmDiagnosticsScaleUnlock");
+                    App.Click(form, "btnDiagnosticsScaleUnlock");
                     Assert.Equal("Serial number must be 6 numbers long", errors.GetError(serialBox));
                     serialBox.Text = "999999";
-                    App.Click(form, "btmDiagnosticsScaleUnlock");
+                    App.Click(form, "btnDiagnosticsScaleUnlock");
                     Ui.PumpUntil(() => errors.GetError(serialBox) == "Instruments doesn't exist");
                 }
             });
