@@ -15,10 +15,10 @@ namespace PFXiConfig
             dataGridView1.Rows.Clear();
 
             //set filter table
-            var tmpString = ((dynamic)cmbFilterWheelType.SelectedItem).Text as string;
-            if (tmpString != null && tmpString != "")
+            var strWheelType = ((dynamic)cmbFilterWheelType.SelectedItem).Text as string;
+            if (strWheelType != null && strWheelType != "")
             {
-                switch (tmpString)
+                switch (strWheelType)
                 {
                     case "195/400":
                         dataGridView1.Rows.Add("400", "");

@@ -395,7 +395,7 @@ namespace PFXiConfig
         private Task<bool> CheckResponseAsync(HID_DEVICE HID_Device)
         {
             byte[] arrReport = new byte[0];
-            UInt32 temp = 0;
+            UInt32 uiBytesRead = 0;
 
             try
             {
@@ -418,7 +418,7 @@ namespace PFXiConfig
                     {
                         // On an overlapped handle, ReadFile returns false while the read is
                         // pending. The wait below bounds it by intStatusPeriod milliseconds.
-                        if (!ReadFile(HID_Device.Pointer, p, HID_Device.Caps.InputReportByteLength, out temp, ref myHidOverlapped))
+                        if (!ReadFile(HID_Device.Pointer, p, HID_Device.Caps.InputReportByteLength, out uiBytesRead, ref myHidOverlapped))
                         {
                             UInt32 dwResult = WaitForSingleObject(myHidOverlapped.EventHandle, intTimeout);
                             switch (dwResult)
@@ -428,9 +428,9 @@ namespace PFXiConfig
                                     {
                                         DisplayStatus("USB read Success....", Color.Green);
                                     }));
-                                    // bWait is false because the event has already signalled. temp
-                                    // receives the byte count used by the copy below.
-                                    GetOverlappedResult(HID_Device.Pointer, ref myHidOverlapped, out temp, false);
+                                    // bWait is false because the event has already signalled.
+                                    // uiBytesRead receives the byte count used by the copy below.
+                                    GetOverlappedResult(HID_Device.Pointer, ref myHidOverlapped, out uiBytesRead, false);
                                     break;
 
                                 case WAIT_TIMEOUT:
@@ -462,7 +462,7 @@ namespace PFXiConfig
                             Application.DoEvents();
                         }
 
-                        Marshal.Copy(p, byReport, 0, (int)temp);
+                        Marshal.Copy(p, byReport, 0, (int)uiBytesRead);
                     }
                     catch
                     {
@@ -558,7 +558,7 @@ namespace PFXiConfig
                             {
                                 StatusResponse(sResp);
                             }));
-                        };
+                        }
                         break;
                     }
                 case PFX_CMD_SET_BACK_LIGHT_ON:

@@ -245,7 +245,7 @@ namespace PFXiConfig
                                             //					 --  after 4 digits. So given 1.299999999 => 1.299
                                             //					 --
                                             //					 --  Allows a 20 character string
-        };
+        }
 
 
         #endregion

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Data;
 using ClosedXML.Excel;
-using System.Reflection;
 using Microsoft.Reporting.WinForms;
 using System.Diagnostics;
 using System.Drawing;
@@ -119,28 +118,28 @@ namespace PFXiConfig
 	}
 
 	/// <summary>
-	/// The array is pinned so it cannot move while it is copied. The stuff argument only supplies
-	/// the target type, and bytes must be at least that type's marshalled size.
+	/// The array is pinned so it cannot move while it is copied. The structure argument only
+	/// supplies the target type, and bytes must be at least that type's marshalled size.
 	/// </summary>
-	private object ByteArrayToStructure(byte[] bytes, object stuff)
+	private object ByteArrayToStructure(byte[] bytes, object structure)
 	{
 	    GCHandle handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
 	    try
 	    {
-		stuff = Marshal.PtrToStructure(handle.AddrOfPinnedObject(), stuff.GetType());
+		structure = Marshal.PtrToStructure(handle.AddrOfPinnedObject(), structure.GetType());
 	    }
 	    finally
 	    {
 		handle.Free();
 	    }
 
-	    return stuff;
+	    return structure;
 	}
 
-	private void DisplayStatus(String status, Color StatucColor)
+	private void DisplayStatus(String status, Color StatusColor)
 	{
 	    lblStatus.Text = status;
-	    lblStatus.ForeColor = StatucColor;
+	    lblStatus.ForeColor = StatusColor;
 	}
 
 	private void LampStatus(String lamp, Color LampColor)
@@ -207,10 +206,6 @@ namespace PFXiConfig
 	    dt.Rows.Add(dr);
 
 	    LocalReport report = new LocalReport();
-
-	    Assembly assembly = Assembly.GetExecutingAssembly();
-	    assembly.GetManifestResourceStream(reportPath);
-
 	    report.ReportPath = reportPath;
 	    ReportDataSource reportdatasource = new ReportDataSource();
 	    reportdatasource.Name = "InstConfig";

@@ -91,14 +91,14 @@ namespace PFXiConfig
 
                     // The number of grid rows to check and save for the selected wheel type; type
                     // "4" or any unlisted value leaves 0.
-                    int times = 0;
+                    int numberOfFilters = 0;
                     switch (((dynamic)cmbFilterWheelType.SelectedItem).Value as string)
                     {
                         case "0":
-                            times = 16;
+                            numberOfFilters = 16;
                             break;
                         case "1":
-                            times = 9;
+                            numberOfFilters = 9;
                             break;
                         case "2":
                             // A wheel not found in the database gets past this check and is
@@ -110,20 +110,20 @@ namespace PFXiConfig
                             }
                             else
                             {
-                                times = 10;
+                                numberOfFilters = 10;
                             }
                             break;//klett filter
                         case "3":
-                            times = 11;
+                            numberOfFilters = 11;
                             break;
                         case "4":
-                            times = 0;
+                            numberOfFilters = 0;
                             break;
                     }
                     bool isError = false;
-                    double value = -1.0;
-                    double value2 = -1.0;
-                    for (int i = 0; i < times; i++)
+                    double measured = -1.0;
+                    double reference = -1.0;
+                    for (int i = 0; i < numberOfFilters; i++)
                     {
                         // A null cell makes ToString throw, and the catch reports it as not a
                         // value.
@@ -131,13 +131,13 @@ namespace PFXiConfig
                         {
                             // Column 1 holds the measured value and column 0 the reference; a bad
                             // measured value skips the reference check.
-                            if (!double.TryParse(dataGridView1[1, i].Value.ToString(), out value))
+                            if (!double.TryParse(dataGridView1[1, i].Value.ToString(), out measured))
                             {
                                 dataGridView1[1, i].ErrorText = "Not a Value";
                                 isError = true;
                                 continue;
                             }
-                            if (!double.TryParse(dataGridView1[0, i].Value.ToString(), out value2))
+                            if (!double.TryParse(dataGridView1[0, i].Value.ToString(), out reference))
                             {
                                 dataGridView1[0, i].ErrorText = "Not a Value";
                                 isError = true;
@@ -152,12 +152,12 @@ namespace PFXiConfig
                         }
                         // The measured value must lie within 2.0 of the reference, e.g. reference
                         // 50 accepts 48 to 52.
-                        if (value < value2 - 2.0)
+                        if (measured < reference - 2.0)
                         {
                             dataGridView1[1, i].ErrorText = "Value to low";
                             isError = true;
                         }
-                        if (value > value2 + 2.0)
+                        if (measured > reference + 2.0)
                         {
                             dataGridView1[1, i].ErrorText = "Value to high";
                             isError = true;
@@ -174,14 +174,14 @@ namespace PFXiConfig
                         {
                             filterWheel.WheelType = int.Parse(((dynamic)cmbFilterWheelType.SelectedItem).Value);
 
-                            var specArr = typeof(FilterWheel).GetProperties();
+                            var properties = typeof(FilterWheel).GetProperties();
 
                             // Grid row i-2 goes to property i, so the first two properties are
                             // skipped, e.g. 9 rows fill properties 2 to 10.
-                            for (int i = 2; i < times + 2; i++)
+                            for (int i = 2; i < numberOfFilters + 2; i++)
                             {
                                 // Stored in tenths and truncated, e.g. 12.34 becomes 123.
-                                specArr[i].SetValue(filterWheel, (int)(double.Parse(dataGridView1[1, i - 2].Value.ToString()) * 10.0));
+                                properties[i].SetValue(filterWheel, (int)(double.Parse(dataGridView1[1, i - 2].Value.ToString()) * 10.0));
                             }
                             filterWheel.Archive = chkArchive.Checked;
 

@@ -105,7 +105,7 @@ namespace PFXiConfig
                 return false;
             }
             // Now update the instrument too
-            PFXiConfig.Models.Instrument _Instrument = await _PortalDBContext.Instruments.Where(
+            Instrument _Instrument = await _PortalDBContext.Instruments.Where(
                 e =>e.SerialNo == _InstrumentConfig.SerialNo.ToString()
                 ).FirstOrDefaultAsync();
             if (_Instrument != null)

@@ -7,9 +7,9 @@ namespace PFXiConfig
         public readonly static Char[] DEFAULT_ROTOR = {'1' ,'9' ,'6' ,'2' ,'8' ,'5' ,'3' ,'0' ,'7' ,'4' };
         public const int CIPHER_LENGTH = 10;
 
-        public Char[] ucaRotorMapIn=new char[10];
-        public Char[] ucaRotorMapOut = new char[10];
-        public Char[] ucaRotorMapOutCopy = new char[10];
+        public Char[] ucaRotorMapIn=new char[CIPHER_LENGTH];
+        public Char[] ucaRotorMapOut = new char[CIPHER_LENGTH];
+        public Char[] ucaRotorMapOutCopy = new char[CIPHER_LENGTH];
 
         public int iRotorPosition;
 
