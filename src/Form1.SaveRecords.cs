@@ -35,7 +35,7 @@ namespace PFXiConfig
                 else
                 {
 
-                    this._InstrumentConfig = new PFXiConfig.Models.InstrumentConfig();
+                    this._InstrumentConfig = new InstrumentConfig();
                     this._InstrumentConfig.InstType = int.Parse(((dynamic)cmbInstrumentType.SelectedItem).instrumentType);
                     this._InstrumentConfig.Description = ((dynamic)cmbInstrumentType.SelectedItem).Description;
                     this._InstrumentConfig.StockCode = Portal_db.InstrumentTypes.Where(t => t.RemoteId == this._InstrumentConfig.InstType).Select(t => t.StockCode).FirstOrDefault();
